@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class SpinFruit : MonoBehaviour
+{
+	public bool HitSomething;
+
+	public float speed = 10f;
+
+	private void Update()
+	{
+		// Spinning stops for good after any trigger or collision, since nothing here clears
+		// HitSomething.
+		if (!base.gameObject.GetComponent<SwitchRigidbody>().StabbedTarget && !HitSomething)
+		{
+			base.transform.Rotate(Vector3.right * speed * Time.deltaTime);
+		}
+	}
+
+	private void OnTriggerEnter(Collider thing)
+	{
+		HitSomething = true;
+	}
+
+	private void OnCollisionEnter(Collision thing)
+	{
+		HitSomething = true;
+	}
+}
