@@ -1,0 +1,71 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Tests
+{
+    public class LocalisationTests
+    {
+        [Fact]
+        public void WordListFollowsTheDeviceLanguage()
+        {
+            Session.Start(SystemLanguage.German);
+            Assert.Equal("Beste Punktzahl", LocalizationText.Instance.GetText("BestScore"));
+            Assert.Equal("Toll!", LocalizationText.Instance.GetText("Awesome"));
+
+            LocalizationText.Instance.LanguageOnChanged(SystemLanguage.Japanese);
+            Assert.Equal("ベストスコア", LocalizationText.Instance.GetText("BestScore"));
+            Assert.Equal("NoSuchKey", LocalizationText.Instance.GetText("NoSuchKey"));
+        }
+
+        [Fact]
+        public void UnlistedLanguageReadsEnglish()
+        {
+            Session.Start(SystemLanguage.Dutch);
+            Assert.Equal("Best Score", LocalizationText.Instance.GetText("BestScore"));
+            Session.Do("wait 0.1");
+            Assert.Equal("en", Localise.Language);
+        }
+
+        [Fact]
+        public void LocaliseSetsStringsByLanguageAndTestOverride()
+        {
+            Session.Start(SystemLanguage.French);
+            Session.Do("wait 0.1");
+            Assert.Equal("fr", Localise.Language);
+            Assert.Equal("Meilleur score", Localise.BestScore);
+
+            Localise testing = null;
+            EngineHost.Build(() => testing = new GameObject("Localise", typeof(Localise)).GetComponent<Localise>());
+            testing.Testing = true;
+            testing.TestLanguage = Localise.State.ja;
+            Session.Do("wait 0.1");
+            Assert.Equal("ja", Localise.Language);
+            Assert.Equal("ベストスコア", Localise.BestScore);
+        }
+
+        [Fact]
+        public void LabelsTakeTextAndSizeForTheLanguage()
+        {
+            Session.Start(SystemLanguage.German);
+            Session.Do("wait 0.1");
+            Text sized = null;
+            Text keyed = null;
+            EngineHost.Build(() =>
+            {
+                sized = new GameObject("TryAgain", typeof(Text), typeof(GetSize)).GetComponent<Text>();
+                GetSize size = sized.GetComponent<GetSize>();
+                size.TryAgain = true;
+                size.SmallSize2 = 33;
+                keyed = new GameObject("Best", typeof(Text), typeof(TextLocalizator)).GetComponent<Text>();
+            });
+            typeof(TextLocalizator).GetField("SmallSize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(keyed.GetComponent<TextLocalizator>(), 20);
+            typeof(TextLocalizator).GetField("SmallSize2", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(keyed.GetComponent<TextLocalizator>(), 25);
+            Session.Do("wait 0.1");
+
+            Assert.Equal(33, sized.fontSize);
+            Assert.Equal("Beste Punktzahl", keyed.text);
+            Assert.Equal(20, keyed.fontSize);
+        }
+    }
+}
