@@ -447,7 +447,8 @@ namespace Play
 
         /// <summary>
         /// A boss board: a score goal, its axes and rings Ring0 (the centre) to Ring4 around the
-        /// point where the handle lands when the board's centre is aimed at.
+        /// point where the handle lands when the board's centre is aimed at. The rings lie in the
+        /// face's depth and are made after it, so a weapon touches the face first.
         /// </summary>
         static GameObject Boss(string name, int goal, int axes)
         {
@@ -466,11 +467,11 @@ namespace Play
                 size.ZSize = 1f;
                 for (int i = 0; i < 5; i++)
                 {
-                    GameObject ring = Kit.Obj("Ring" + i, root.transform, new Vector3(0f, -1.3f, -1.49f), typeof(BoxCollider));
+                    GameObject ring = Kit.Obj("Ring" + i, root.transform, new Vector3(0f, -1.3f, -0.5f), typeof(BoxCollider));
                     ring.tag = "Ring" + i;
                     BoxCollider box = ring.GetComponent<BoxCollider>();
                     box.isTrigger = true;
-                    box.size = new Vector3(0.6f * (i + 1), 0.6f * (i + 1), 0.3f);
+                    box.size = new Vector3(0.6f * (i + 1), 0.6f * (i + 1), 0.6f);
                 }
             });
         }

@@ -161,6 +161,9 @@ public class CheckForAxe : MonoBehaviour {
 			// in frenzy.
 			if (CheckOnce == 0 && GameManager.FrenzyMode == false) {
 				CheckOnce = 1;
+				if (ABManager.PerfectFrenzyMode == true) {
+					CheckSmokeFrenzy ();
+				}
 				if (ChallengeSettings.PerfectHittingChallenge == true) {
 					Instantiate (ChallengeSettings.PerfectHitMessageGlobal, new Vector3 (gameObject.transform.position.x, gameObject.transform.position.y - 0.5f, gameObject.transform.position.z), ChallengeSettings.PerfectHitMessageGlobal.transform.rotation);
 					ChallengeSettings.PerfectsGot++;

@@ -1828,9 +1828,7 @@ public class GameManager : MonoBehaviour
 			{
 			    StartCoroutine(TargetPassedWorldBuilder());
 			}
-            // Unlike TargetPassCheck, this is not exclusive of world builder. With both tests on,
-            // both reward flows start.
-            if (ABManager.SkinsMode == true)
+            if (ABManager.WorldBuilderMode == false && ABManager.SkinsMode == true)
             {
                 StartCoroutine(TargetPassedSkins());
             }

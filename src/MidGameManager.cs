@@ -94,14 +94,13 @@ public class MidGameManager : MonoBehaviour {
 		FinalScoreTop.text = GameManager.Score.ToString();
 
 		//total coin cash counter
-		int ReadAmount = PlayerPrefs.GetInt("TotalCash");
-		// Totals above 1000 are shortened to first digit, comma, next two digits and "k": 4567
-		// shows "4,56k". Five-digit totals keep only the first three digits, so 12345 shows
-		// "1,23k".
+		int ReadAmount = PlayerPrefs.GetInt("Coins");
+		// Totals above 1000 are shortened to the thousands, comma, the next two digits and "k":
+		// 4567 shows "4,56k" and 12345 shows "12,34k".
 		if(ReadAmount > 1000)
 		{
-			string ReadAmountTextSplit1 = ReadAmount.ToString().Substring(0, 1);
-			string ReadAmountTextSplit2 = ReadAmount.ToString().Substring(1, 2);
+			string ReadAmountTextSplit1 = ReadAmount.ToString().Substring(0, ReadAmount.ToString().Length - 3);
+			string ReadAmountTextSplit2 = ReadAmount.ToString().Substring(ReadAmount.ToString().Length - 3, 2);
 			TotalCash.text = ReadAmountTextSplit1 + "," + ReadAmountTextSplit2 + "k";
 		}
 		else

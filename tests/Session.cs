@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Reflection;
 using Assets.ZplayMediationSDK.Scripts;
 using Play;
@@ -24,18 +26,26 @@ namespace Tests
             Game.Start();
         }
 
+        static readonly Dictionary<FieldInfo, object> firstValues = new Dictionary<FieldInfo, object>();
+
+        /// <summary>Puts every static of the game and the services back to its first value.</summary>
         static void Reset(Assembly assembly)
         {
             foreach (Type type in assembly.GetTypes().Where(t => !t.IsGenericTypeDefinition && (t.Namespace == null || !t.Namespace.StartsWith("UnityEngine") || t.Namespace == "UnityEngine.Purchasing")))
             {
+                RuntimeHelpers.RunClassConstructor(type.TypeHandle);
                 foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!field.IsLiteral && !field.IsInitOnly)
+                    if (field.IsLiteral || field.IsInitOnly)
                     {
-                        field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                        continue;
                     }
+                    if (!firstValues.ContainsKey(field))
+                    {
+                        firstValues[field] = field.GetValue(null);
+                    }
+                    field.SetValue(null, firstValues[field]);
                 }
-                type.TypeInitializer?.Invoke(null, null);
             }
         }
 
