@@ -50,7 +50,7 @@ namespace Play
                     {
                         return "no toggle " + rest;
                     }
-                    toggle.isOn = !toggle.isOn;
+                    EngineHost.Interact(() => toggle.isOn = !toggle.isOn);
                     EngineHost.Step();
                     return null;
                 case "scene":
@@ -104,7 +104,7 @@ namespace Play
             {
                 return name + " is not interactable";
             }
-            EngineHost.Press(button);
+            EngineHost.Interact(button.onClick.Invoke);
             EngineHost.Step();
             return null;
         }
@@ -116,18 +116,21 @@ namespace Play
             {
                 return "no field " + name;
             }
-            if (go.GetComponent<InputField>() != null)
+            EngineHost.Interact(() =>
             {
-                go.GetComponent<InputField>().text = text;
-            }
-            else
-            {
-                go.GetComponent<Text>().text = text;
-            }
-            if (Kit.TypeHandlers.TryGetValue(go, out Action handler))
-            {
-                handler();
-            }
+                if (go.GetComponent<InputField>() != null)
+                {
+                    go.GetComponent<InputField>().text = text;
+                }
+                else
+                {
+                    go.GetComponent<Text>().text = text;
+                }
+                if (Kit.TypeHandlers.TryGetValue(go, out Action handler))
+                {
+                    handler();
+                }
+            });
             EngineHost.Step();
             return null;
         }

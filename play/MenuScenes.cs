@@ -53,10 +53,10 @@ namespace Play
                 go.AddComponent<SpriteRenderer>().sprite = Kit.Blank<Sprite>("ColorBack");
                 go.AddComponent<DontKillBackDrop>();
             });
-            marketing.ColorChangeInput = Kit.Field("BackColor", controls, MenuInFrame(marketing, "ChangeBackColor")).gameObject;
-            marketing.ColorChangeTargetInput = Kit.Field("TargetColor", controls, MenuInFrame(marketing, "ChangeTargetColor")).gameObject;
-            marketing.DropDownWeaponList = MenuCaption("WeaponCaption", controls, "Axe", MenuInFrame(marketing, "ChangeWeapon"));
-            marketing.DropDownTargetList = MenuCaption("TargetCaption", controls, "Standard", MenuInFrame(marketing, "ChangeTargetLookImage"));
+            marketing.ColorChangeInput = Kit.Field("BackColor", controls, marketing.ChangeBackColor).gameObject;
+            marketing.ColorChangeTargetInput = Kit.Field("TargetColor", controls, marketing.ChangeTargetColor).gameObject;
+            marketing.DropDownWeaponList = MenuCaption("WeaponCaption", controls, "Axe", marketing.ChangeWeapon);
+            marketing.DropDownTargetList = MenuCaption("TargetCaption", controls, "Standard", marketing.ChangeTargetLookImage);
             marketing.TargetLookImage = Kit.Picture("TargetLookImage", controls).gameObject;
             marketing.TargetTypeImages = Kit.Many(8, i => Kit.Blank<Sprite>("TargetType" + i));
             marketing.TargetLookMaterial = Kit.Mats("TargetLook", 8);
@@ -65,10 +65,10 @@ namespace Play
             marketing.NormalTargetColor = new Color(0.9f, 0.2f, 0.2f, 1f);
             marketing.ShowTArgetCol = Kit.Picture("ShowTargetCol", controls);
             marketing.ShowTArgetCol.color = marketing.NormalTargetColor;
-            marketing.ScoreToggle = Kit.Switch("ScoreToggle", controls, on => MenuInFrame(marketing, "HideScoreSwitch")()).gameObject;
-            marketing.AxeToggle = Kit.Switch("AxeToggle", controls, on => MenuInFrame(marketing, "HideAxeSwitch")()).gameObject;
-            marketing.AdsToggle = Kit.Switch("AdsToggle", controls, on => MenuInFrame(marketing, "HideAdsSwitch")()).gameObject;
-            marketing.ProgressionToggle = Kit.Switch("ProgressionToggle", controls, on => MenuInFrame(marketing, "HideProgressionSwitch")()).gameObject;
+            marketing.ScoreToggle = Kit.Switch("ScoreToggle", controls, on => marketing.HideScoreSwitch()).gameObject;
+            marketing.AxeToggle = Kit.Switch("AxeToggle", controls, on => marketing.HideAxeSwitch()).gameObject;
+            marketing.AdsToggle = Kit.Switch("AdsToggle", controls, on => marketing.HideAdsSwitch()).gameObject;
+            marketing.ProgressionToggle = Kit.Switch("ProgressionToggle", controls, on => marketing.HideProgressionSwitch()).gameObject;
         }
 
         /// <summary>The menu interface both scenes share; returns the canvas.</summary>
@@ -280,16 +280,6 @@ namespace Play
             GameObject caption = Kit.Label(name, parent, true, text).gameObject;
             Kit.TypeHandlers[caption] = onChanged;
             return caption;
-        }
-
-        /// <summary>
-        /// A marketing control's handler, run by the engine in its next frame (after new scripts' Start, as
-        /// the engine's event system does): the host runs `type` and `toggle` handlers before stepping, so a
-        /// command right after `scene Marketing` would otherwise reach MarketingManager before its Start.
-        /// </summary>
-        static Action MenuInFrame(MonoBehaviour script, string method)
-        {
-            return () => script.Invoke(method, 0f);
         }
 
         /// <summary>Sets a serialized field by name, as the editor does (private [SerializeField] ones too).</summary>

@@ -78,10 +78,10 @@ namespace UnityEngine
             Input.pending = new Input.FrameInput { position = screenPoint, release = true };
         }
 
-        /// <summary>Clicks a button during the next frame; the pointer is over the interface then.</summary>
-        public static void Press(UI.Button button)
+        /// <summary>Uses the interface during the next frame (a click, a typed field, a toggle).</summary>
+        public static void Interact(Action action)
         {
-            Input.pending = new Input.FrameInput { position = Input.mousePosition, release = true, overUi = true, button = button };
+            Input.pending = new Input.FrameInput { position = Input.mousePosition, release = true, overUi = true, action = action };
         }
 
         public static IEnumerable<GameObject> SceneObjects
@@ -258,12 +258,12 @@ namespace UnityEngine
             {
                 return;
             }
-            Propagate(go, !was);
+            Propagate(go, !was, true);
         }
 
-        static void Propagate(GameObject go, bool nowActive)
+        static void Propagate(GameObject go, bool nowActive, bool first)
         {
-            if (!go.activeSelf)
+            if (!go.activeSelf && !first)
             {
                 return;
             }
@@ -284,7 +284,7 @@ namespace UnityEngine
             }
             foreach (Transform child in go.transform.children.ToArray())
             {
-                Propagate(child.gameObject, nowActive);
+                Propagate(child.gameObject, nowActive, false);
             }
         }
 

@@ -43,7 +43,7 @@ namespace UnityEngine
             public Vector2 position;
             public bool release;
             public bool overUi;
-            public UI.Button button;
+            public Action action;
         }
 
         internal static FrameInput pending;
@@ -66,9 +66,16 @@ namespace UnityEngine
                 return;
             }
             mouse = current.position;
-            if (current.button != null)
+            if (current.action != null)
             {
-                current.button.onClick.Invoke();
+                try
+                {
+                    current.action();
+                }
+                catch (Exception e)
+                {
+                    Debug.LogException(e);
+                }
             }
         }
 
