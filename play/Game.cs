@@ -63,6 +63,9 @@ namespace Play
                     Screen.width = int.Parse(words[1]);
                     Screen.height = int.Parse(words[2]);
                     return null;
+                case "device":
+                    SystemInfo.deviceModel = rest;
+                    return null;
                 case "ab":
                     FieldInfo field = typeof(ABManager).GetField(words[1]);
                     if (field == null || field.FieldType != typeof(bool))

@@ -85,7 +85,7 @@ namespace Play
             gm.RateCheckerAndroid = Kit.Obj("RateCheckerAndroid");
 
             // Boards and effects are assets, as the prefabs in the project folder.
-            gm.MultiTargets = Kit.Many(100, i => Board("Board" + i, 2 + i % 4, 0, i % 5));
+            gm.MultiTargets = Kit.Many(100, i => Board("Board" + i, 2 + i % 4, i >= 5 && i % 3 == 0 ? 1 : 0, i % 5));
             gm.MultiTargetsSkulls = Kit.Many(70, i => Board("SkullBoard" + i, 2 + i % 3, 1, i % 5));
             gm.NormalTarget = Kit.Many(32, i => Boss("Boss" + i, 40 + 10 * (i % 4), 8));
             gm.RegGenBosses = Kit.Many(32, i => Boss("RegGenBoss" + i, 50 + 10 * (i % 3), 9));
@@ -208,7 +208,6 @@ namespace Play
             ui.ProgressionMade = Color.green;
             ui.ProgressionNotMade = Color.gray;
             Rewards(gm, Kit.Ui("Rewards", ui.LevelUpFlash.transform).transform);
-            Rewards(gm, Kit.Ui("Rewards", ui.LevelUpFlashABTest.transform).transform);
         }
 
         static Text Localised(Text label, GetTextLocal.State which)
@@ -270,7 +269,10 @@ namespace Play
             next = Kit.Label("LevelNext", bar);
         }
 
-        /// <summary>The world and skin rewards offered after a boss, with their daily timers.</summary>
+        /// <summary>
+        /// The world and skin rewards offered after a boss (on the ten-dot bar's level-up flash),
+        /// with their daily timers; a watched ad starts the timer and hides its button.
+        /// </summary>
         static void Rewards(GameManager gm, Transform parent)
         {
             GameObject[] world = Kit.Many(8, i => Kit.Ui("WorldRewardItem" + (i + 1), parent, false));
@@ -286,8 +288,14 @@ namespace Play
             WorldRVButton worldTimer = worldButton.gameObject.AddComponent<WorldRVButton>();
             worldButton.onClick.AddListener(() =>
             {
-                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnother", result => { });
-                worldTimer.AddTimeToNextWorldRV();
+                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnother", watched =>
+                {
+                    if (watched)
+                    {
+                        worldTimer.AddTimeToNextWorldRV();
+                        worldTimer.gameObject.SetActive(false);
+                    }
+                });
             });
             gm.WorldRVButton = worldButton.gameObject;
             Kit.Press("TakeWorldReward", parent, gm.TakeWorldReward);
@@ -307,8 +315,14 @@ namespace Play
             SkinsRVButton skinTimer = skinButton.gameObject.AddComponent<SkinsRVButton>();
             skinButton.onClick.AddListener(() =>
             {
-                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnotherSkin", result => { });
-                skinTimer.AddTimeToNextWorldRV();
+                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnotherSkin", watched =>
+                {
+                    if (watched)
+                    {
+                        skinTimer.AddTimeToNextWorldRV();
+                        skinTimer.gameObject.SetActive(false);
+                    }
+                });
             });
             gm.SkinsRVButton = skinButton.gameObject;
             Kit.Press("TakeSkinReward", parent, gm.TakeSkinReward);

@@ -220,11 +220,14 @@ namespace Play
             Button reward = Kit.Press("SkinsReward", panel.transform, null);
             SkinsRVButton timer = reward.gameObject.AddComponent<SkinsRVButton>();
             timer.ShowNextGiftString = string.Empty;
-            reward.onClick.AddListener(() =>
+            // The daily timer starts only when the ad was watched to its end and the skin granted.
+            reward.onClick.AddListener(() => ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnotherSkin", result =>
             {
-                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnotherSkin", result => { });
-                timer.AddTimeToNextWorldRV();
-            });
+                if (result)
+                {
+                    timer.AddTimeToNextWorldRV();
+                }
+            }));
             skins.RVButton = reward.gameObject;
             Kit.Press("CloseSkins", panel.transform, skins.CloseSkinsPanel);
             return skins;

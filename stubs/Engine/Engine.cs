@@ -153,6 +153,9 @@ namespace UnityEngine
             activeScene = new Scene(string.Empty, -1);
             frame = 0;
             time = 0;
+            Time.time = 0f;
+            Time.deltaTime = 0f;
+            Time.frameCount = 0;
             Time.timeScale = 1f;
             Physics.Reset();
             Input.Reset();
@@ -845,7 +848,7 @@ namespace UnityEngine
                 bool engineType = t.Assembly == engineAssembly;
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    bool serialized = engineType || (f.IsPublic && !f.IsNotSerialized) || f.IsDefined(typeof(SerializeField), false);
+                    bool serialized = engineType || (f.IsPublic && !f.IsDefined(typeof(NonSerializedAttribute), false)) || f.IsDefined(typeof(SerializeField), false);
                     if (!serialized || f.IsInitOnly)
                     {
                         continue;
