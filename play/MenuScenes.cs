@@ -9,12 +9,6 @@ namespace Play
 {
     public static partial class Scenes
     {
-        static readonly string[] MenuWeaponNames =
-        {
-            "Axe", "NinjaStar", "WesternSword", "ButterflyKnife", "Pen", "Boomerang",
-            "Crowbar", "Katana", "Machete", "KitchenKnife", "Scissor", "ChainsawBlade"
-        };
-
         /// <summary>Challenge kinds: button name, ChallengePanel field and handler prefixes.</summary>
         static readonly string[,] MenuChallengeKinds =
         {
@@ -148,12 +142,12 @@ namespace Play
             SelectedWeaponGlobal global = panel.GetComponent<SelectedWeaponGlobal>();
             Sprite selected = Kit.Blank<Sprite>("WeaponButtonSelected");
             Sprite notSelected = Kit.Blank<Sprite>("WeaponButtonNotSelected");
-            global.WeaponNames = (string[])MenuWeaponNames.Clone();
-            global.ButtonSet = Kit.Many(MenuWeaponNames.Length, i =>
+            global.WeaponNames = (string[])Weapons.Clone();
+            global.ButtonSet = Kit.Many(Weapons.Length, i =>
             {
-                Button button = Kit.Press(MenuWeaponNames[i], t, null);
+                Button button = Kit.Press(Weapons[i], t, null);
                 WeaponButton weapon = button.gameObject.AddComponent<WeaponButton>();
-                weapon.AxeName = MenuWeaponNames[i];
+                weapon.AxeName = Weapons[i];
                 weapon.Self = button.gameObject;
                 weapon.WeaponPanel = panel;
                 weapon.AxeImage = Kit.Picture("AxeImage", button.transform).gameObject;

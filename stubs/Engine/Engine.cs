@@ -89,11 +89,6 @@ namespace UnityEngine
             get { return Engine.objects.Where(o => !o.destroyed && !o.isAsset).ToArray(); }
         }
 
-        public static int Frame
-        {
-            get { return Engine.frame; }
-        }
-
         internal static void Write(string line)
         {
             Log.Add(line);
@@ -155,7 +150,6 @@ namespace UnityEngine
             time = 0;
             Time.time = 0f;
             Time.deltaTime = 0f;
-            Time.frameCount = 0;
             Time.timeScale = 1f;
             Physics.Reset();
             Input.Reset();
@@ -523,11 +517,6 @@ namespace UnityEngine
             }
         }
 
-        internal static bool IsInvoking(MonoBehaviour owner, string method)
-        {
-            return invokes.Any(e => !e.removed && e.owner == (object)owner && e.method == method);
-        }
-
         static void RunInvokes()
         {
             foreach (InvokeEntry e in invokes.ToArray())
@@ -566,7 +555,6 @@ namespace UnityEngine
             Time.deltaTime = EngineHost.FrameSeconds * Time.timeScale;
             time += Time.deltaTime;
             Time.time = (float)time;
-            Time.frameCount = frame;
 
             foreach (Component c in Live())
             {
@@ -802,7 +790,6 @@ namespace UnityEngine
         {
             GameObject copy = new GameObject(source.name, source.transform is RectTransform ? new[] { typeof(RectTransform) } : new Type[0]);
             copy.tag = source.tag;
-            copy.layer = source.layer;
             if (!source.activeSelf)
             {
                 copy.SetActive(false);
@@ -816,7 +803,6 @@ namespace UnityEngine
             if (from is RectTransform rf && to is RectTransform rt)
             {
                 rt.anchoredPosition = rf.anchoredPosition;
-                rt.sizeDelta = rf.sizeDelta;
             }
             map[from] = to;
             foreach (Component c in source.components)

@@ -15,44 +15,18 @@ namespace UnityEngine
             this.y = y;
         }
 
-        public static Vector2 zero => new Vector2(0f, 0f);
-        public static Vector2 one => new Vector2(1f, 1f);
         public static Vector2 up => new Vector2(0f, 1f);
 
         public static Vector2 operator +(Vector2 a, Vector2 b) => new Vector2(a.x + b.x, a.y + b.y);
-        public static Vector2 operator -(Vector2 a, Vector2 b) => new Vector2(a.x - b.x, a.y - b.y);
-        public static Vector2 operator -(Vector2 a) => new Vector2(-a.x, -a.y);
         public static Vector2 operator *(Vector2 a, float d) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator *(float d, Vector2 a) => new Vector2(a.x * d, a.y * d);
-        public static Vector2 operator /(Vector2 a, float d) => new Vector2(a.x / d, a.y / d);
-
-        public static bool operator ==(Vector2 a, Vector2 b)
-        {
-            float dx = a.x - b.x, dy = a.y - b.y;
-            return dx * dx + dy * dy < 1e-10f;
-        }
-
-        public static bool operator !=(Vector2 a, Vector2 b) => !(a == b);
 
         public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0f);
         public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2})", x, y);
-        }
     }
 
     public struct Vector3 : IEquatable<Vector3>
     {
         public float x, y, z;
-
-        public Vector3(float x, float y)
-        {
-            this.x = x;
-            this.y = y;
-            z = 0f;
-        }
 
         public Vector3(float x, float y, float z)
         {
@@ -64,11 +38,8 @@ namespace UnityEngine
         public static Vector3 zero => new Vector3(0f, 0f, 0f);
         public static Vector3 one => new Vector3(1f, 1f, 1f);
         public static Vector3 up => new Vector3(0f, 1f, 0f);
-        public static Vector3 down => new Vector3(0f, -1f, 0f);
-        public static Vector3 left => new Vector3(-1f, 0f, 0f);
         public static Vector3 right => new Vector3(1f, 0f, 0f);
         public static Vector3 forward => new Vector3(0f, 0f, 1f);
-        public static Vector3 back => new Vector3(0f, 0f, -1f);
 
         public float sqrMagnitude => x * x + y * y + z * z;
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
@@ -94,26 +65,13 @@ namespace UnityEngine
                     default: throw new IndexOutOfRangeException("Invalid Vector3 index " + index);
                 }
             }
-            set
-            {
-                switch (index)
-                {
-                    case 0: x = value; break;
-                    case 1: y = value; break;
-                    case 2: z = value; break;
-                    default: throw new IndexOutOfRangeException("Invalid Vector3 index " + index);
-                }
-            }
         }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator -(Vector3 a) => new Vector3(-a.x, -a.y, -a.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public static Vector3 operator *(float d, Vector3 a) => new Vector3(a.x * d, a.y * d, a.z * d);
         public static Vector3 operator /(Vector3 a, float d) => new Vector3(a.x / d, a.y / d, a.z / d);
-        public static bool operator ==(Vector3 a, Vector3 b) => (a - b).sqrMagnitude < 1e-10f;
-        public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
 
         public bool Equals(Vector3 other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z);
         public override bool Equals(object obj) => obj is Vector3 other && Equals(other);
@@ -145,8 +103,6 @@ namespace UnityEngine
         }
 
         public static Vector3 Scale(Vector3 a, Vector3 b) => new Vector3(a.x * b.x, a.y * b.y, a.z * b.z);
-        public static Vector3 Min(Vector3 a, Vector3 b) => new Vector3(Math.Min(a.x, b.x), Math.Min(a.y, b.y), Math.Min(a.z, b.z));
-        public static Vector3 Max(Vector3 a, Vector3 b) => new Vector3(Math.Max(a.x, b.x), Math.Max(a.y, b.y), Math.Max(a.z, b.z));
 
         public override string ToString()
         {
@@ -218,10 +174,6 @@ namespace UnityEngine
                 }
                 return new Vector3(WrapDegrees(ex), WrapDegrees(ey), WrapDegrees(ez));
             }
-            set
-            {
-                this = Euler(value);
-            }
         }
 
         private static float WrapDegrees(double radians)
@@ -268,8 +220,6 @@ namespace UnityEngine
             }
             return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
-
-        public static Quaternion LookRotation(Vector3 forward) => LookRotation(forward, Vector3.up);
 
         public static Quaternion LookRotation(Vector3 forward, Vector3 up)
         {
@@ -330,25 +280,6 @@ namespace UnityEngine
             return new Quaternion((float)(qx / n), (float)(qy / n), (float)(qz / n), (float)(qw / n));
         }
 
-        public static Quaternion AngleAxis(float degrees, Vector3 axis)
-        {
-            Vector3 a = axis.normalized;
-            if (a.sqrMagnitude == 0f)
-            {
-                return identity;
-            }
-            double half = degrees * Mathf.Deg2Rad * 0.5;
-            float s = (float)Math.Sin(half);
-            return new Quaternion(a.x * s, a.y * s, a.z * s, (float)Math.Cos(half));
-        }
-
-        public static bool operator ==(Quaternion a, Quaternion b)
-        {
-            return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w > 0.999999f;
-        }
-
-        public static bool operator !=(Quaternion a, Quaternion b) => !(a == b);
-
         public bool Equals(Quaternion other) => x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z) && w.Equals(other.w);
         public override bool Equals(object obj) => obj is Quaternion other && Equals(other);
         public override int GetHashCode() => HashCode.Combine(x, y, z, w);
@@ -380,14 +311,10 @@ namespace UnityEngine
         }
 
         public static Color white => new Color(1f, 1f, 1f, 1f);
-        public static Color black => new Color(0f, 0f, 0f, 1f);
         public static Color red => new Color(1f, 0f, 0f, 1f);
         public static Color green => new Color(0f, 1f, 0f, 1f);
-        public static Color blue => new Color(0f, 0f, 1f, 1f);
         public static Color yellow => new Color(1f, 0.92f, 0.016f, 1f);
         public static Color gray => new Color(0.5f, 0.5f, 0.5f, 1f);
-        public static Color grey => new Color(0.5f, 0.5f, 0.5f, 1f);
-        public static Color clear => new Color(0f, 0f, 0f, 0f);
         public static Color cyan => new Color(0f, 1f, 1f, 1f);
         public static Color magenta => new Color(1f, 0f, 1f, 1f);
 
@@ -396,16 +323,6 @@ namespace UnityEngine
             t = Mathf.Clamp01(t);
             return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
         }
-
-        public static bool operator ==(Color lhs, Color rhs)
-        {
-            float dr = lhs.r - rhs.r, dg = lhs.g - rhs.g, db = lhs.b - rhs.b, da = lhs.a - rhs.a;
-            return dr * dr + dg * dg + db * db + da * da < 1e-10f;
-        }
-
-        public static bool operator !=(Color lhs, Color rhs) => !(lhs == rhs);
-        public static Color operator *(Color c, float d) => new Color(c.r * d, c.g * d, c.b * d, c.a * d);
-        public static Color operator +(Color x, Color y) => new Color(x.r + y.r, x.g + y.g, x.b + y.b, x.a + y.a);
 
         public bool Equals(Color other) => r.Equals(other.r) && g.Equals(other.g) && b.Equals(other.b) && a.Equals(other.a);
         public override bool Equals(object obj) => obj is Color other && Equals(other);
@@ -486,35 +403,17 @@ namespace UnityEngine
             if (c >= 'A' && c <= 'F') return c - 'A' + 10;
             return -1;
         }
-
-        public static string ToHtmlStringRGB(Color color)
-        {
-            int r = Mathf.RoundToInt(Mathf.Clamp01(color.r) * 255f);
-            int g = Mathf.RoundToInt(Mathf.Clamp01(color.g) * 255f);
-            int b = Mathf.RoundToInt(Mathf.Clamp01(color.b) * 255f);
-            return r.ToString("X2", CultureInfo.InvariantCulture) + g.ToString("X2", CultureInfo.InvariantCulture)
-                + b.ToString("X2", CultureInfo.InvariantCulture);
-        }
     }
 
     public static class Mathf
     {
-        public const float PI = (float)Math.PI;
-        public const float Infinity = float.PositiveInfinity;
         public const float Deg2Rad = (float)(Math.PI / 180.0);
-        public const float Rad2Deg = (float)(180.0 / Math.PI);
-        public const float Epsilon = float.Epsilon;
 
         public static float Abs(float f) => Math.Abs(f);
-        public static int Abs(int i) => Math.Abs(i);
-        public static float Min(float a, float b) => a < b ? a : b;
-        public static int Min(int a, int b) => a < b ? a : b;
         public static float Max(float a, float b) => a > b ? a : b;
-        public static int Max(int a, int b) => a > b ? a : b;
         public static float Clamp(float value, float min, float max) => value < min ? min : (value > max ? max : value);
         public static int Clamp(int value, int min, int max) => value < min ? min : (value > max ? max : value);
         public static float Clamp01(float value) => value < 0f ? 0f : (value > 1f ? 1f : value);
-        public static float Lerp(float a, float b, float t) => a + (b - a) * Clamp01(t);
 
         public static float SmoothStep(float from, float to, float t)
         {
@@ -527,34 +426,9 @@ namespace UnityEngine
         public static float PingPong(float t, float length) => length - Abs(Repeat(t, length * 2f) - length);
 
         public static float Sin(float f) => (float)Math.Sin(f);
-        public static float Cos(float f) => (float)Math.Cos(f);
         public static float Tan(float f) => (float)Math.Tan(f);
-        public static float Asin(float f) => (float)Math.Asin(f);
-        public static float Acos(float f) => (float)Math.Acos(f);
-        public static float Atan2(float y, float x) => (float)Math.Atan2(y, x);
-        public static float Sqrt(float f) => (float)Math.Sqrt(f);
-        public static float Pow(float f, float p) => (float)Math.Pow(f, p);
         public static float Floor(float f) => (float)Math.Floor(f);
-        public static float Ceil(float f) => (float)Math.Ceiling(f);
-        public static float Round(float f) => (float)Math.Round(f);
-        public static int FloorToInt(float f) => (int)Math.Floor(f);
         public static int CeilToInt(float f) => (int)Math.Ceiling(f);
-        public static int RoundToInt(float f) => (int)Math.Round(f);
-        public static float Sign(float f) => f >= 0f ? 1f : -1f;
-
-        public static bool Approximately(float a, float b)
-        {
-            return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), Epsilon * 8f);
-        }
-
-        public static float MoveTowards(float current, float target, float maxDelta)
-        {
-            if (Math.Abs(target - current) <= maxDelta)
-            {
-                return target;
-            }
-            return current + Sign(target - current) * maxDelta;
-        }
     }
 
     public static class Random
@@ -587,21 +461,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        public static Vector2 insideUnitCircle
-        {
-            get
-            {
-                while (true)
-                {
-                    Vector2 p = new Vector2(Range(-1f, 1f), Range(-1f, 1f));
-                    if (p.x * p.x + p.y * p.y <= 1f)
-                    {
-                        return p;
-                    }
-                }
-            }
-        }
     }
 
     public struct Bounds
@@ -618,72 +477,22 @@ namespace UnityEngine
         public Vector3 center
         {
             get => m_Center;
-            set => m_Center = value;
-        }
-
-        public Vector3 size
-        {
-            get => m_Extents * 2f;
-            set => m_Extents = value * 0.5f;
-        }
-
-        public Vector3 extents
-        {
-            get => m_Extents;
-            set => m_Extents = value;
         }
 
         public Vector3 min
         {
             get => m_Center - m_Extents;
-            set => SetMinMax(value, max);
         }
 
         public Vector3 max
         {
             get => m_Center + m_Extents;
-            set => SetMinMax(min, value);
-        }
-
-        private void SetMinMax(Vector3 lo, Vector3 hi)
-        {
-            m_Extents = (hi - lo) * 0.5f;
-            m_Center = lo + m_Extents;
-        }
-
-        public bool Contains(Vector3 point)
-        {
-            Vector3 lo = min, hi = max;
-            return point.x >= lo.x && point.x <= hi.x && point.y >= lo.y && point.y <= hi.y
-                && point.z >= lo.z && point.z <= hi.z;
         }
 
         public Vector3 ClosestPoint(Vector3 point)
         {
             Vector3 lo = min, hi = max;
             return new Vector3(Mathf.Clamp(point.x, lo.x, hi.x), Mathf.Clamp(point.y, lo.y, hi.y), Mathf.Clamp(point.z, lo.z, hi.z));
-        }
-
-        public bool Intersects(Bounds other)
-        {
-            Vector3 lo = min, hi = max, olo = other.min, ohi = other.max;
-            return lo.x <= ohi.x && hi.x >= olo.x && lo.y <= ohi.y && hi.y >= olo.y && lo.z <= ohi.z && hi.z >= olo.z;
-        }
-
-        public void Encapsulate(Vector3 point)
-        {
-            SetMinMax(Vector3.Min(min, point), Vector3.Max(max, point));
-        }
-
-        public void Encapsulate(Bounds bounds)
-        {
-            Encapsulate(bounds.center - bounds.extents);
-            Encapsulate(bounds.center + bounds.extents);
-        }
-
-        public override string ToString()
-        {
-            return "Center: " + m_Center + ", Extents: " + m_Extents;
         }
     }
 
@@ -701,13 +510,11 @@ namespace UnityEngine
         public Vector3 origin
         {
             get => m_Origin;
-            set => m_Origin = value;
         }
 
         public Vector3 direction
         {
             get => m_Direction;
-            set => m_Direction = value.normalized;
         }
 
         public Vector3 GetPoint(float distance) => m_Origin + m_Direction * distance;

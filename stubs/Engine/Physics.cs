@@ -67,11 +67,10 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
-        public float mass = 1f;
 
         public void AddForce(Vector2 force)
         {
-            velocity += force * (Time.fixedDeltaTime / mass);
+            velocity += force * Time.fixedDeltaTime;
         }
     }
 
@@ -161,26 +160,9 @@ namespace UnityEngine
         }
     }
 
-    public class SphereCollider : Collider
-    {
-        public Vector3 center;
-        public float radius = 0.5f;
-
-        protected override Vector3 LocalCenter
-        {
-            get { return center; }
-        }
-
-        protected override Vector3 LocalSize
-        {
-            get { return Vector3.one * radius * 2f; }
-        }
-    }
-
     /// <summary>Plain: its shape is the unit box of its object.</summary>
     public class MeshCollider : Collider
     {
-        public bool convex;
     }
 
     public class Collision
@@ -196,28 +178,11 @@ namespace UnityEngine
         {
             get { return collider.gameObject; }
         }
-
-        public Transform transform
-        {
-            get { return collider.transform; }
-        }
-
-        public Rigidbody rigidbody
-        {
-            get { return collider.attachedRigidbody; }
-        }
     }
 
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
-        public float distance { get; set; }
-        public Collider collider { get; set; }
-
-        public Transform transform
-        {
-            get { return collider != null ? collider.transform : null; }
-        }
     }
 
     public static class Physics
@@ -354,7 +319,7 @@ namespace UnityEngine
                 {
                     best = distance;
                     found = true;
-                    hitInfo = new RaycastHit { point = ray.GetPoint(distance), distance = distance, collider = c };
+                    hitInfo = new RaycastHit { point = ray.GetPoint(distance) };
                 }
             }
             return found;

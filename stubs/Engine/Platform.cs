@@ -11,7 +11,6 @@ namespace UnityEngine
     {
         public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static int frameCount { get; internal set; }
         public static float timeScale { get; set; } = 1f;
 
         public static float fixedDeltaTime
@@ -99,11 +98,6 @@ namespace UnityEngine
             return button == 0 && current != null && current.release;
         }
 
-        public static bool GetMouseButtonDown(int button)
-        {
-            return false;
-        }
-
         public static bool GetMouseButton(int button)
         {
             return false;
@@ -138,16 +132,6 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static float GetFloat(string key, float defaultValue = 0f)
-        {
-            return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue;
-        }
-
-        public static void SetFloat(string key, float value)
-        {
-            values[key] = value;
-        }
-
         public static string GetString(string key, string defaultValue = "")
         {
             return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue;
@@ -158,23 +142,9 @@ namespace UnityEngine
             values[key] = value;
         }
 
-        public static bool HasKey(string key)
-        {
-            return values.ContainsKey(key);
-        }
-
-        public static void DeleteKey(string key)
-        {
-            values.Remove(key);
-        }
-
         public static void DeleteAll()
         {
             values.Clear();
-        }
-
-        public static void Save()
-        {
         }
 
         /// <summary>The host's view of every saved key and value.</summary>

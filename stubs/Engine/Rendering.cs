@@ -10,12 +10,6 @@ namespace UnityEngine
         {
             this.name = name;
         }
-
-        public Material(Material source)
-        {
-            name = source.name;
-            color = source.color;
-        }
     }
 
     public class Sprite : Object
@@ -72,11 +66,8 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public bool isPlaying { get; private set; }
-
         public void Play()
         {
-            isPlaying = true;
         }
     }
 

@@ -18,11 +18,6 @@ namespace UnityEngine.Events
             listeners.Add(call);
         }
 
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
         public void Invoke()
         {
             foreach (UnityAction call in listeners.ToArray())
@@ -135,7 +130,6 @@ namespace UnityEngine.UI
 
     public class Slider : Selectable
     {
-        public float minValue;
         public float maxValue = 1f;
         public float value;
     }

@@ -124,7 +124,7 @@ namespace UnityEngine.Purchasing
     /// A product's id in each store, filled with a collection initializer:
     /// { { id, new string[] { GooglePlay.Name } }, ... }.
     /// </summary>
-    public class IDs : IEnumerable<KeyValuePair<string, string>>
+    public class IDs : IEnumerable
     {
         readonly Dictionary<string, string> idsByStore = new Dictionary<string, string>();
 
@@ -142,14 +142,9 @@ namespace UnityEngine.Purchasing
             return idsByStore.TryGetValue(store, out id) ? id : null;
         }
 
-        public IEnumerator<KeyValuePair<string, string>> GetEnumerator()
-        {
-            return idsByStore.GetEnumerator();
-        }
-
         IEnumerator IEnumerable.GetEnumerator()
         {
-            return GetEnumerator();
+            return idsByStore.GetEnumerator();
         }
     }
 
@@ -157,13 +152,11 @@ namespace UnityEngine.Purchasing
     {
         public string id { get; private set; }
         public string storeSpecificId { get; private set; }
-        public ProductType type { get; private set; }
 
-        public ProductDefinition(string id, string storeSpecificId, ProductType type)
+        public ProductDefinition(string id, string storeSpecificId)
         {
             this.id = id;
             this.storeSpecificId = storeSpecificId;
-            this.type = type;
         }
     }
 
@@ -241,7 +234,7 @@ namespace UnityEngine.Purchasing
         public ConfigurationBuilder AddProduct(string id, ProductType type, IDs storeIDs)
         {
             string storeId = storeIDs == null ? null : storeIDs.IdFor(StoreName);
-            ProductDefinition definition = new ProductDefinition(id, storeId ?? id, type);
+            ProductDefinition definition = new ProductDefinition(id, storeId ?? id);
             products.RemoveAll(p => p.id == id);
             products.Add(definition);
             return this;

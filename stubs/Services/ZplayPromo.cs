@@ -59,23 +59,16 @@ namespace ZplayPromoUnityAdapter
     public class ZplayPromoWindow
     {
         public bool Initialized;
-        public bool DebugMode;
         public bool Shown;
         public int X;
         public int Y;
-        public int Width;
-        public int Height;
-        public float Ratio;
 
-        public bool Show(int x, int y, int width, int height, float ratio)
+        public bool Show(int x, int y)
         {
             bool changed = !Shown;
             Shown = true;
             X = x;
             Y = y;
-            Width = width;
-            Height = height;
-            Ratio = ratio;
             return changed;
         }
 
@@ -108,13 +101,12 @@ namespace ZplayPromoUnityAPI
         public static void initPromoWithDebug(bool debug)
         {
             window.Initialized = true;
-            window.DebugMode = debug;
             Debug.Log("[Promo] plug-in initialised, debug " + (debug ? "on" : "off"));
         }
 
         public static void showWindowVideoViewWithOrigin_X(int x, int y, int w, int h, float ratio)
         {
-            if (window.Show(x, y, w, h, ratio))
+            if (window.Show(x, y))
             {
                 Debug.Log("[Promo] window video shown at " + x + ", " + y + " size " + w + "x" + h + " ratio " + ratio);
             }
