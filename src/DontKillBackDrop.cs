@@ -50,26 +50,19 @@ public class DontKillBackDrop : MonoBehaviour {
 		
 		if (CanvasObj != null) {
 			// Checked every frame, so a part that a script turns back on is hidden again.
-			UIManager TheUI = CanvasObj.GetComponent<UIManager> ();
-			AxeManager TheAxes = CanvasObj.GetComponent<AxeManager> ();
-			
-			if (HideScore == true && TheUI != null && TheUI.LevelScoreText != null && TheUI.LevelScoreText.gameObject.activeSelf == true) {
-				TheUI.LevelScoreText.gameObject.SetActive (false);
+			if (HideScore == true) {
+				CanvasObj.GetComponent<UIManager> ().LevelScoreText.gameObject.SetActive (false);
 			}
-			if (HideAxes == true && TheAxes != null && TheAxes.AxesLeftPanel != null && TheAxes.AxesLeftPanel.activeSelf == true) {
-				TheAxes.AxesLeftPanel.SetActive (false);
+			if (HideAxes == true) {
+				CanvasObj.GetComponent<AxeManager> ().AxesLeftPanel.SetActive (false);
 			}
-			if (HideProgression == true && TheUI != null) {
-				if (TheUI.ProgressionBarOriginal != null && TheUI.ProgressionBarOriginal.activeSelf == true) {
-					TheUI.ProgressionBarOriginal.SetActive (false);
-				}
-				if (TheUI.ProgressionBarABTest != null && TheUI.ProgressionBarABTest.activeSelf == true) {
-					TheUI.ProgressionBarABTest.SetActive (false);
-				}
+			if (HideProgression == true) {
+				CanvasObj.GetComponent<UIManager> ().ProgressionBarOriginal.SetActive (false);
+				CanvasObj.GetComponent<UIManager> ().ProgressionBarABTest.SetActive (false);
 			}
 			
 			// The banner is hidden once per scene.
-			if (HideAds == true && AdsHiddenThisScene == false && ZplayMediationAdManager.Instance != null) {
+			if (HideAds == true && AdsHiddenThisScene == false) {
 				AdsHiddenThisScene = true;
 				ZplayMediationAdManager.Instance.HideBannelAd ();
 			}

@@ -1,4 +1,3 @@
-using System;
 using System.Text.RegularExpressions;
 
 /// <summary>
@@ -7,18 +6,10 @@ using System.Text.RegularExpressions;
 public static class StringExtensions {
 
 	/// <summary>
-	/// Turns escapes written in the word list (\n, \t, \\, \", \uXXXX) into their characters. A text
-	/// with no backslash, or with an escape that cannot be read, comes back unchanged.
+	/// Turns escapes written in the word list (\n, \t, \\, \", \uXXXX) into their characters.
 	/// </summary>
 	public static string UnescapeCharacters (this string text) {
-		if (string.IsNullOrEmpty (text) || text.IndexOf ('\\') < 0) {
-			return text;
-		}
-		try {
-			return Regex.Unescape (text);
-		} catch (ArgumentException) {
-			return text;
-		}
+		return Regex.Unescape (text);
 	}
 
 }
