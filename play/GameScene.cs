@@ -275,57 +275,36 @@ namespace Play
         /// </summary>
         static void Rewards(GameManager gm, Transform parent)
         {
-            GameObject[] world = Kit.Many(8, i => Kit.Ui("WorldRewardItem" + (i + 1), parent, false));
-            gm.WorldRewardItem1 = world[0];
-            gm.WorldRewardItem2 = world[1];
-            gm.WorldRewardItem3 = world[2];
-            gm.WorldRewardItem4 = world[3];
-            gm.WorldRewardItem5 = world[4];
-            gm.WorldRewardItem6 = world[5];
-            gm.WorldRewardItem7 = world[6];
-            gm.WorldRewardItem8 = world[7];
-            Button worldButton = Kit.Press("WorldReward", parent, null);
-            WorldRVButton worldTimer = worldButton.gameObject.AddComponent<WorldRVButton>();
-            worldButton.onClick.AddListener(() =>
+            for (int i = 1; i <= 8; i++)
             {
-                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnother", watched =>
-                {
-                    if (watched)
-                    {
-                        worldTimer.AddTimeToNextWorldRV();
-                        worldTimer.gameObject.SetActive(false);
-                    }
-                });
-            });
-            gm.WorldRVButton = worldButton.gameObject;
+                Kit.Set(gm, "WorldRewardItem" + i, Kit.Ui("WorldRewardItem" + i, parent, false));
+            }
+            gm.WorldRVButton = RewardButton("WorldReward", parent, "RewardMeAnother", button => button.GetComponent<WorldRVButton>().AddTimeToNextWorldRV());
+            gm.WorldRVButton.AddComponent<WorldRVButton>();
             Kit.Press("TakeWorldReward", parent, gm.TakeWorldReward);
 
-            GameObject[] skins = Kit.Many(10, i => Kit.Ui("SkinsRewardItem" + (i + 1), parent, false));
-            gm.SkinsRewardItem1 = skins[0];
-            gm.SkinsRewardItem2 = skins[1];
-            gm.SkinsRewardItem3 = skins[2];
-            gm.SkinsRewardItem4 = skins[3];
-            gm.SkinsRewardItem5 = skins[4];
-            gm.SkinsRewardItem6 = skins[5];
-            gm.SkinsRewardItem7 = skins[6];
-            gm.SkinsRewardItem8 = skins[7];
-            gm.SkinsRewardItem9 = skins[8];
-            gm.SkinsRewardItem10 = skins[9];
-            Button skinButton = Kit.Press("SkinReward", parent, null);
-            SkinsRVButton skinTimer = skinButton.gameObject.AddComponent<SkinsRVButton>();
-            skinButton.onClick.AddListener(() =>
+            for (int i = 1; i <= 10; i++)
             {
-                ZplayMediationAdManager.Instance.ShowRewardedAd("RewardMeAnotherSkin", watched =>
-                {
-                    if (watched)
-                    {
-                        skinTimer.AddTimeToNextWorldRV();
-                        skinTimer.gameObject.SetActive(false);
-                    }
-                });
-            });
-            gm.SkinsRVButton = skinButton.gameObject;
+                Kit.Set(gm, "SkinsRewardItem" + i, Kit.Ui("SkinsRewardItem" + i, parent, false));
+            }
+            gm.SkinsRVButton = RewardButton("SkinReward", parent, "RewardMeAnotherSkin", button => button.GetComponent<SkinsRVButton>().AddTimeToNextWorldRV());
+            gm.SkinsRVButton.AddComponent<SkinsRVButton>();
             Kit.Press("TakeSkinReward", parent, gm.TakeSkinReward);
+        }
+
+        /// <summary>A reward button: once its rewarded ad is watched, the daily timer starts and it hides.</summary>
+        static GameObject RewardButton(string name, Transform parent, string placement, System.Action<GameObject> startTimer)
+        {
+            GameObject button = Kit.Press(name, parent, null).gameObject;
+            button.GetComponent<Button>().onClick.AddListener(() => ZplayMediationAdManager.Instance.ShowRewardedAd(placement, watched =>
+            {
+                if (watched)
+                {
+                    startTimer(button);
+                    button.SetActive(false);
+                }
+            }));
+            return button;
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -144,6 +145,12 @@ namespace Play
         public static GameObject Effect(string name)
         {
             return Prefab(name, go => go.AddComponent<MeshRenderer>().material = Blank<Material>(name));
+        }
+
+        /// <summary>Sets a serialized field by name, as the editor does (private [SerializeField] ones too).</summary>
+        public static void Set(object target, string field, object value)
+        {
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         public static Color[] Colors(int count)

@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Assets.ZplayMediationSDK.Scripts;
 using UnityEngine;
 using UnityEngine.Events;
@@ -125,8 +124,8 @@ namespace Play
             menu.ChallengeButton = Kit.Press("Challenges", p, challenges.OpenChallengePanel, false).gameObject;
 
             GameObject progress = Kit.Ui("ProgressMenu", p, false);
-            MenuSet(menu, "ProgressMenu", progress);
-            MenuSet(menu, "inputText", Kit.Field("ProgressInput", progress.transform, null));
+            Kit.Set(menu, "ProgressMenu", progress);
+            Kit.Set(menu, "inputText", Kit.Field("ProgressInput", progress.transform, null));
             Kit.Press("EnterProgress", progress.transform, menu.EnterProgress);
             Kit.Press("ResetPlayerPrefs", progress.transform, menu.ResetPlayerPrefs);
 
@@ -207,8 +206,8 @@ namespace Play
                     check.ImageOffCol = skins.ImageOffCol;
                     check.ImageOnCol = skins.ImageOnCol;
                     string prefix = kind == "Target" ? "Targets" : "Axe";
-                    MenuSet(skins, prefix + "Button" + (n + 1), button);
-                    MenuSet(skins, prefix + "Image" + (n + 1), image);
+                    Kit.Set(skins, prefix + "Button" + (n + 1), button);
+                    Kit.Set(skins, prefix + "Image" + (n + 1), image);
                 }
             }
             Button reward = Kit.Press("SkinsReward", panel.transform, null);
@@ -240,7 +239,7 @@ namespace Play
                 for (int n = 1; n <= 5; n++)
                 {
                     Button button = Kit.Press(MenuChallengeKinds[k, 0] + n, panel.transform, MenuCall(challenges, MenuChallengeKinds[k, 2] + n));
-                    MenuSet(challenges, MenuChallengeKinds[k, 1] + n, button);
+                    Kit.Set(challenges, MenuChallengeKinds[k, 1] + n, button);
                 }
             }
             Kit.Press("CloseChallenges", panel.transform, () => panel.SetActive(false));
@@ -261,11 +260,11 @@ namespace Play
             {
                 GameObject item = Kit.Picture("SkinReward" + i, popups, false).gameObject;
                 Kit.Press("TakeSkin", item.transform, rewards.TakeSkinReward);
-                MenuSet(rewards, "SkinsRewardItem" + i, item);
+                Kit.Set(rewards, "SkinsRewardItem" + i, item);
             }
             for (int i = 1; i <= 8; i++)
             {
-                MenuSet(rewards, "WorldRewardItem" + i, Kit.Picture("WorldReward" + i, popups, false).gameObject);
+                Kit.Set(rewards, "WorldRewardItem" + i, Kit.Picture("WorldReward" + i, popups, false).gameObject);
             }
             rewards.WorldRVButton = Kit.Ui("WorldRV", popups, false, typeof(Image), typeof(WorldRVButton));
             rewards.WorldRVButton.GetComponent<WorldRVButton>().ShowNextGiftString = string.Empty;
@@ -277,12 +276,6 @@ namespace Play
             GameObject caption = Kit.Label(name, parent, true, text).gameObject;
             Kit.TypeHandlers[caption] = onChanged;
             return caption;
-        }
-
-        /// <summary>Sets a serialized field by name, as the editor does (private [SerializeField] ones too).</summary>
-        static void MenuSet(object target, string field, object value)
-        {
-            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
         }
 
         /// <summary>A persistent onClick listener: a method of a script, by name.</summary>
