@@ -930,9 +930,11 @@ public class GameManager : MonoBehaviour
             }
 
             // When the override flag is set, an extra axe does not help. The axes are zeroed and
-            // the failure check is re-armed, so the level fails.
+            // the pending failure is re-armed once, so the level fails once.
             if (GotExtraAxe == true && BadAxeOverRide == true)
             {
+                StopCoroutine("LevelFailedFunction");
+                GotExtraAxe = false;
                 CheckFailed = 0;
                 AxeManager.AxesThisRound = 0;
             }
@@ -957,18 +959,18 @@ public class GameManager : MonoBehaviour
             if (ABManager.TimerMode == true)
             {
                 TimerUI.GetComponent<Image>().fillAmount = TimerTime;
-                // When the timer runs out, the axes are zeroed, CheckFailed is cleared and
+                // When the timer runs out, the axes are zeroed, CheckFailed is cleared once and
                 // multiple mode is forced on. On the next frame, the out-of-axes check above then
                 // starts LevelFailedFunction.
                 if (TimerTime <= 0)
                 {
                     AxeManager.AxesThisRound = 0;
-                    CheckFailed = 0;
                     GameModeMultiple = true;
                     DoorsOpen = true;
                     if (ShakeOnce == 0)
                     {
                         ShakeOnce = 1;
+                        CheckFailed = 0;
                         TimerUI.GetComponent<Animator>().enabled = true;
                         TimerUI.GetComponent<AudioSource>().Play();
 

@@ -92,6 +92,14 @@ namespace Tests
             return EngineHost.Log.Count(l => l == "[Scene] TheGame loaded");
         }
 
+        /// <summary>The run ended in one game over: one failure logged and no second-chance offer left.</summary>
+        internal static void FailedOnce()
+        {
+            Assert.NotNull(Active("GameOverPanel"));
+            Assert.Null(Active("ContinuePanel"));
+            Assert.Equal(1, EngineHost.Log.Count(l => l == "[Analytics] Flurry event Fails"));
+        }
+
         internal static int IconsLit()
         {
             return EngineHost.SceneObjects.Count(o => o.name.StartsWith("AxeIcon") && o.activeInHierarchy && o.GetComponent<Image>().color.a > 0.9f);
@@ -294,7 +302,13 @@ namespace Tests
             Session.Do("wait 17");
             Assert.Equal(0, AxeManager.AxesThisRound);
             Assert.True(GameManager.LevelFailed);
-            Assert.NotNull(Active("GameOverPanel"));
+            FailedOnce();
+
+            Open(progress: 2, switches: "TimerMode");
+            Session.Do("wait 14");
+            Assert.NotNull(Active("ContinuePanel"));
+            Session.Do("press NoThanks", "wait 9");
+            FailedOnce();
         }
 
         [Fact]
@@ -418,6 +432,17 @@ namespace Tests
             Session.Do("wait 1");
             Assert.True(GameManager.LevelFailed);
             Assert.NotNull(Active("GameOverPanel"));
+
+            // An axe already in flight that lands after the skull earns no extra axe: the board fails once.
+            foreach (string ads in new[] { "ads off", "ads on" })
+            {
+                Open(switches: "SkullsAreObstaclesMode");
+                Session.Do("ab SkullsAreObstaclesMode off", ads);
+                GameTests.Hit();
+                Vector3 p = Play.Game.ScreenPoint(Session.Find("Skull").transform.position);
+                Session.Do(FormattableString.Invariant($"tap {p.x} {p.y}"), "throw 2", "wait 3", "press NoThanks", "wait 9");
+                GameTests.FailedOnce();
+            }
         }
 
         [Fact]
