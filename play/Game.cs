@@ -21,7 +21,20 @@ namespace Play
             EngineHost.OpenScene("Splash");
         }
 
+        /// <summary>Runs one command; a malformed or missing argument is answered with one line.</summary>
         public static string Do(string line)
+        {
+            try
+            {
+                return Command(line);
+            }
+            catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is OverflowException)
+            {
+                return "bad arguments: " + line.Trim();
+            }
+        }
+
+        static string Command(string line)
         {
             string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (words.Length == 0)
@@ -60,8 +73,7 @@ namespace Play
                     Application.systemLanguage = (SystemLanguage)Enum.Parse(typeof(SystemLanguage), rest, true);
                     return null;
                 case "screen":
-                    Screen.width = int.Parse(words[1]);
-                    Screen.height = int.Parse(words[2]);
+                    (Screen.width, Screen.height) = (int.Parse(words[1]), int.Parse(words[2]));
                     return null;
                 case "device":
                     SystemInfo.deviceModel = rest;
@@ -176,6 +188,11 @@ namespace Play
                 {
                     s.AppendLine("target " + (i + 1) + ": " + Point(targets[i].transform.position));
                 }
+                GameObject[] skulls = EngineHost.SceneObjects.Where(o => o.GetComponent<CheckForBadAxe>() != null).OrderBy(o => o.transform.position.x).ToArray();
+                for (int i = 0; i < skulls.Length; i++)
+                {
+                    s.AppendLine("skull " + (i + 1) + ": " + Point(skulls[i].transform.position));
+                }
                 GameObject board = GameObject.FindGameObjectWithTag("TargetParent");
                 if (GameManager.BossGenerated && board != null)
                 {
@@ -190,7 +207,7 @@ namespace Play
                 }
                 else if (go.GetComponent<Text>() != null)
                 {
-                    s.AppendLine("text " + go.name + ": " + go.GetComponent<Text>().text.Replace("\n", "\\n"));
+                    s.AppendLine("text " + go.name + " (size " + go.GetComponent<Text>().fontSize + "): " + go.GetComponent<Text>().text.Replace("\n", "\\n"));
                 }
             }
             return s.ToString().TrimEnd();

@@ -25,6 +25,11 @@ namespace Play
             level1BackSprite.GetComponent<FadeOutSprite>().enabled = false;
             GameObject backDropper = Kit.Obj("BackDropper", null, new Vector3(0f, 0f, 14.1f), typeof(MeshRenderer));
             GameObject backDropImage = Kit.Obj("BackDropImage", null, new Vector3(0f, 0f, 14.2f));
+            // Where a missed throw goes: past the boards, around and behind the backboard.
+            GameObject outOfArea = Kit.Obj("OutOfArea", null, new Vector3(0f, 0f, 12.5f), typeof(BoxCollider));
+            outOfArea.tag = "OutOfArea";
+            outOfArea.GetComponent<BoxCollider>().isTrigger = true;
+            outOfArea.GetComponent<BoxCollider>().size = new Vector3(100f, 100f, 1f);
 
             ShootBall launcher = Kit.Obj("Launcher", null, true, typeof(ShootBall)).GetComponent<ShootBall>();
             launcher.AxeList = Kit.Many(13, i => Axe(Weapons[i == 0 ? 0 : i - 1]));
@@ -85,11 +90,11 @@ namespace Play
             gm.RateCheckerAndroid = Kit.Obj("RateCheckerAndroid");
 
             // Boards and effects are assets, as the prefabs in the project folder.
-            gm.MultiTargets = Kit.Many(100, i => Board("Board" + i, 2 + i % 4, i >= 5 && i % 3 == 0 ? 1 : 0, i % 5));
-            gm.MultiTargetsSkulls = Kit.Many(70, i => Board("SkullBoard" + i, 2 + i % 3, 1, i % 5));
-            gm.NormalTarget = Kit.Many(32, i => Boss("Boss" + i, 40 + 10 * (i % 4), 8));
-            gm.RegGenBosses = Kit.Many(32, i => Boss("RegGenBoss" + i, 50 + 10 * (i % 3), 9));
-            gm.TestPart = Board("TestBoard", 3, 0, 0);
+            gm.MultiTargets = Kit.Many(100, i => Board("Board" + i, i, 2 + i % 4, i >= 5 && i % 3 == 0 ? 1 : 0));
+            gm.MultiTargetsSkulls = Kit.Many(70, i => Board("SkullBoard" + i, i, 2 + i % 3, 1));
+            gm.NormalTarget = Kit.Many(32, i => Boss("Boss" + i, 40 + 10 * (i % 4), 8, i));
+            gm.RegGenBosses = Kit.Many(32, i => Boss("RegGenBoss" + i, 50 + 10 * (i % 3), 9, i));
+            gm.TestPart = Board("TestBoard", 0, 3, 0);
             gm.EasyStart = new GameObject[0];
             gm.BiGWinSmash = Kit.Effect("BigWinSmash");
             gm.BiGWinSmashBoss2 = Kit.Effect("BigWinSmashBoss2");
@@ -157,7 +162,13 @@ namespace Play
             gm.GameOverPanel.GetComponent<PosDeathConfettiCall>().PossitveDeathConfetti = Kit.Ui("DeathConfetti", over, false);
             Localised(Kit.Label("FinalScoreLabel", over), GetTextLocal.State.FinalScore).gameObject.AddComponent<GetSize>().FinalScore = true;
             ui.FinalLevelScoreText = Kit.Label("FinalScore", over);
-            Localised(Kit.Label("BestScoreLabel", over), GetTextLocal.State.BestScore);
+            Text bestLabel = Kit.Label("BestScoreLabel", over);
+            bestLabel.fontSize = 50;
+            TextLocalizator bestKey = bestLabel.gameObject.AddComponent<TextLocalizator>();
+            Kit.Set(bestKey, "textKey", TextLocalizatorEnum.TextState.BestScore);
+            Kit.Set(bestKey, "SmallSize", 40);
+            Kit.Set(bestKey, "SmallSize2", 36);
+            bestKey.FinalScore = true;
             ui.BestLevelScoreText = Kit.Label("BestScore", over);
 
             // Between rounds.
@@ -200,14 +211,14 @@ namespace Play
             am.AxeOrder = new Image[0];
             am.ShowUnlimitedSymbol = Kit.Ui("Unlimited", c, false);
 
-            // Progression, with the reward pieces shown once a boss is passed.
+            // Progression, with the reward pieces on the flash shown once a boss is passed.
             ui.ProgressionBarOriginal = Kit.Ui("ProgressionBar", c);
             Progression(ui.ProgressionBarOriginal.transform, 10, out ui.ProgressionDots, out ui.DotsBehind, out ui.LevelUp, out ui.LevelUpFlash, out ui.ProgressLevelAchived, out ui.ProgressLevelNext);
             ui.ProgressionBarABTest = Kit.Ui("ProgressionBarShort", c);
             Progression(ui.ProgressionBarABTest.transform, 5, out ui.ProgressionDotsABTest, out ui.DotsBehindABTest, out ui.LevelUpABTest, out ui.LevelUpFlashABTest, out ui.ProgressLevelAchivedABTest, out ui.ProgressLevelNextABTest);
             ui.ProgressionMade = Color.green;
             ui.ProgressionNotMade = Color.gray;
-            Rewards(gm, Kit.Ui("Rewards", ui.LevelUpFlash.transform).transform);
+            Rewards(gm, Kit.Ui("Rewards", (ABManager.FourBoardstoBossMode ? ui.LevelUpFlashABTest : ui.LevelUpFlash).transform).transform);
         }
 
         static Text Localised(Text label, GetTextLocal.State which)
@@ -270,26 +281,32 @@ namespace Play
         }
 
         /// <summary>
-        /// The world and skin rewards offered after a boss (on the ten-dot bar's level-up flash),
-        /// with their daily timers; a watched ad starts the timer and hides its button.
+        /// The world rewards (under WorldBuilderMode) and skin rewards (under SkinsMode) offered
+        /// after a boss, with their daily timers; a watched ad starts the timer and hides its button.
         /// </summary>
         static void Rewards(GameManager gm, Transform parent)
         {
-            for (int i = 1; i <= 8; i++)
+            if (ABManager.WorldBuilderMode)
             {
-                Kit.Set(gm, "WorldRewardItem" + i, Kit.Ui("WorldRewardItem" + i, parent, false));
+                for (int i = 1; i <= 8; i++)
+                {
+                    Kit.Set(gm, "WorldRewardItem" + i, Kit.Ui("WorldRewardItem" + i, parent, false));
+                }
+                gm.WorldRVButton = RewardButton("WorldReward", parent, "RewardMeAnother", button => button.GetComponent<WorldRVButton>().AddTimeToNextWorldRV());
+                gm.WorldRVButton.AddComponent<WorldRVButton>();
+                Kit.Press("TakeWorldReward", parent, gm.TakeWorldReward);
             }
-            gm.WorldRVButton = RewardButton("WorldReward", parent, "RewardMeAnother", button => button.GetComponent<WorldRVButton>().AddTimeToNextWorldRV());
-            gm.WorldRVButton.AddComponent<WorldRVButton>();
-            Kit.Press("TakeWorldReward", parent, gm.TakeWorldReward);
 
-            for (int i = 1; i <= 10; i++)
+            if (ABManager.SkinsMode)
             {
-                Kit.Set(gm, "SkinsRewardItem" + i, Kit.Ui("SkinsRewardItem" + i, parent, false));
+                for (int i = 1; i <= 10; i++)
+                {
+                    Kit.Set(gm, "SkinsRewardItem" + i, Kit.Ui("SkinsRewardItem" + i, parent, false));
+                }
+                gm.SkinsRVButton = RewardButton("SkinReward", parent, "RewardMeAnotherSkin", button => button.GetComponent<SkinsRVButton>().AddTimeToNextWorldRV());
+                gm.SkinsRVButton.AddComponent<SkinsRVButton>();
+                Kit.Press("TakeSkinReward", parent, gm.TakeSkinReward);
             }
-            gm.SkinsRVButton = RewardButton("SkinReward", parent, "RewardMeAnotherSkin", button => button.GetComponent<SkinsRVButton>().AddTimeToNextWorldRV());
-            gm.SkinsRVButton.AddComponent<SkinsRVButton>();
-            Kit.Press("TakeSkinReward", parent, gm.TakeSkinReward);
         }
 
         /// <summary>A reward button: once its rewarded ad is watched, the daily timer starts and it hides.</summary>
@@ -341,9 +358,14 @@ namespace Play
             });
         }
 
-        /// <summary>A board of live targets in a row, with skulls among them on skull boards.</summary>
-        static GameObject Board(string name, int targets, int skulls, int variant)
+        /// <summary>
+        /// A board of live targets in a row, with skulls among them on skull boards. Its index picks
+        /// a variant of five; past the first boards, the fifth variant moves: it slides, spins back
+        /// and forth or swings.
+        /// </summary>
+        static GameObject Board(string name, int index, int targets, int skulls)
         {
+            int variant = index % 5;
             return Kit.Prefab(name, root =>
             {
                 root.tag = "TargetParent";
@@ -351,6 +373,10 @@ namespace Play
                 if (variant == 1)
                 {
                     root.AddComponent<SpinTargetNormal>().SpinSpeed = 3f;
+                }
+                if (variant == 4 && index >= 5)
+                {
+                    Moving(root, index / 5 % 3);
                 }
                 GameObject back = Kit.Obj("BackBoard", root.transform, new Vector3(0f, 0f, 0.5f), typeof(BoxCollider));
                 back.tag = "BackBoard";
@@ -369,6 +395,29 @@ namespace Play
                     }
                 }
             });
+        }
+
+        /// <summary>A moving board: it slides left and right (0), spins and turns back (1) or swings (2).</summary>
+        static void Moving(GameObject root, int kind)
+        {
+            if (kind == 0)
+            {
+                MovingPlatform slide = root.AddComponent<MovingPlatform>();
+                slide.Forward = false;
+                slide.Right = true;
+                slide.SecondsForJourney = 4f;
+            }
+            else if (kind == 1)
+            {
+                root.AddComponent<SpinTargetChanger>().SpinSpeed = 6f;
+            }
+            else
+            {
+                Swingers swing = root.AddComponent<Swingers>();
+                swing.speed = 1f;
+                swing.from = new Vector3(0f, 0f, -10f);
+                swing.to = new Vector3(0f, 0f, 10f);
+            }
         }
 
         static GameObject Piece(string name, Transform parent, Vector3 at)
@@ -441,9 +490,10 @@ namespace Play
         /// <summary>
         /// A boss board: a score goal, its axes and rings Ring0 (the centre) to Ring4 around the
         /// point where the handle lands when the board's centre is aimed at. The rings lie in the
-        /// face's depth and are made after it, so a weapon touches the face first.
+        /// face's depth and are made after it, so a weapon touches the face first. Every third
+        /// boss has a skull beside its face, and every third from the fourth moves up and down.
         /// </summary>
-        static GameObject Boss(string name, int goal, int axes)
+        static GameObject Boss(string name, int goal, int axes, int index)
         {
             return Kit.Prefab(name, root =>
             {
@@ -465,6 +515,18 @@ namespace Play
                     BoxCollider box = ring.GetComponent<BoxCollider>();
                     box.isTrigger = true;
                     box.size = new Vector3(0.6f * (i + 1), 0.6f * (i + 1), 0.6f);
+                }
+                if (index % 3 == 2)
+                {
+                    Skull(root, new Vector3(-2.8f, 2f, -0.5f));
+                }
+                if (index % 3 == 0 && index > 0)
+                {
+                    MovingPlatformBoss slide = root.AddComponent<MovingPlatformBoss>();
+                    slide.Forward = false;
+                    slide.Up = true;
+                    slide.Distance = 1f;
+                    slide.SecondsForJourney = 4f;
                 }
             });
         }

@@ -113,6 +113,7 @@ namespace Play
             coins.gameObject.AddComponent<CoinDisplay>().CoinTotal = coins;
 
             menu.PlayButtonUI = Kit.Press("Play", p, menu.PlayTheGame, false).gameObject;
+            Localised(Kit.Label("PlayText", menu.PlayButtonUI.transform), GetTextLocal.State.Play).gameObject.AddComponent<GetSize>().PlayButton = true;
             Button noAds = Kit.Press("NoAds", p, purchaser.BuyNonConsumable, false);
             menu.NoAdsButt = noAds.gameObject;
             purchaser.iapBtnImg = noAds.image;

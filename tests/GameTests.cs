@@ -394,6 +394,8 @@ namespace Tests
             Assert.Equal(0, GameManager.ComboCount);
             GameTests.Hit();
             Assert.Equal(10, GameManager.Score);
+            Session.Do("tap 540 200", "wait 0.4");
+            Assert.Equal(0, GameManager.ComboCount);
             while (AxeManager.AxesThisRound > 1)
             {
                 GameTests.Miss();
@@ -507,6 +509,9 @@ namespace Tests
             Assert.True(GameManager.LevelPassed);
             Assert.Equal(2, PlayerPrefs.GetInt("Progress"));
             Assert.Equal(2, PlayerPrefs.GetInt("ColorChosen"));
+            Assert.NotNull(Active("LevelUpFlash"));
+            Assert.Null(Active("WorldReward"));
+            Assert.Null(Active("SkinReward"));
             Session.Do("wait 1");
             Assert.Equal(GameManager.Score, PlayerPrefs.GetInt("BestScore"));
 
@@ -515,6 +520,12 @@ namespace Tests
             Session.Do("wait 3");
             Assert.Equal(2, PlayerPrefs.GetInt("Progress"));
             Assert.Equal(2, PlayerPrefs.GetInt("ColorChosen"));
+
+            Open(round: 9, switches: new[] { "FourBoardstoBossMode", "WorldBuilderMode" });
+            BossPass();
+            Session.Do("wait 3", "press TakeWorldReward", "wait 4");
+            Assert.Equal(2, GameTests.Loads());
+            Assert.False(GameManager.BossGenerated);
         }
 
         [Fact]
@@ -564,6 +575,13 @@ namespace Tests
             Assert.NotNull(Active("GameOverPanel"));
             Assert.False(GameManager.LevelPassed);
             Assert.Equal(1, PlayerPrefs.GetInt("Progress"));
+
+            Open(progress: 3, round: 9);
+            Session.Do("ads off");
+            GameTests.Aim(Session.Find("Skull").transform.position, 3.5f);
+            Assert.True(GameManager.BossFailed);
+            Assert.True(AxeManager.AxesThisRound > 0);
+            Assert.NotNull(Active("GameOverPanel"));
         }
 
         [Fact]

@@ -50,22 +50,24 @@ namespace Tests
             Session.Start(SystemLanguage.German);
             Session.Do("wait 0.1");
             Text sized = null;
-            Text keyed = null;
             EngineHost.Build(() =>
             {
                 sized = new GameObject("TryAgain", typeof(Text), typeof(GetSize)).GetComponent<Text>();
                 GetSize size = sized.GetComponent<GetSize>();
                 size.TryAgain = true;
                 size.SmallSize2 = 33;
-                keyed = new GameObject("Best", typeof(Text), typeof(TextLocalizator)).GetComponent<Text>();
             });
-            typeof(TextLocalizator).GetField("SmallSize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(keyed.GetComponent<TextLocalizator>(), 20);
-            typeof(TextLocalizator).GetField("SmallSize2", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(keyed.GetComponent<TextLocalizator>(), 25);
             Session.Do("wait 0.1");
-
             Assert.Equal(33, sized.fontSize);
+
+            // The game over's best-score caption, keyed through the word list.
+            Session.Do("wait 2", "ads off", "scene TheGame", "wait 0.3");
+            GameTests.Hit();
+            GameTests.MissAll();
+            Session.Do("wait 3.7");
+            Text keyed = Session.Find("BestScoreLabel").GetComponent<Text>();
             Assert.Equal("Beste Punktzahl", keyed.text);
-            Assert.Equal(20, keyed.fontSize);
+            Assert.Equal(40, keyed.fontSize);
         }
     }
 }

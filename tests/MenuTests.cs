@@ -26,6 +26,9 @@ namespace Tests
         public void SplashOpensTheMenuAfterOneAndAHalfSeconds()
         {
             Session.Start();
+            Assert.Equal("bad arguments: wait 0.3x", Session.Do("wait 0.3x"));
+            Assert.Equal("bad arguments: lang Klingon", Session.Do("lang Klingon"));
+            Assert.Equal("bad arguments: screen 640", Session.Do("screen 640"));
             Session.Do("wait 1.45");
             Assert.Equal("Splash", SceneManager.GetActiveScene().name);
             Session.Do("wait 0.1");
@@ -46,6 +49,8 @@ namespace Tests
 
             Session.Do("wait 1.5");
             Assert.True(Active("Play") && Active("NoAds") && Active("Axes"));
+            Assert.Equal("Spielen", Session.Find("PlayText").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Equal(50, Session.Find("PlayText").GetComponent<UnityEngine.UI.Text>().fontSize);
             Assert.False(Active("LevelShow"));
             Assert.False(Active("Skins") || Active("Challenges") || Active("Restore") || Active("ProgressMenu"));
             Assert.True(ZplayMediationAdManager.Instance.BannerShown);

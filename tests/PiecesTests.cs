@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 20: scene pieces built on their own in an empty scene and run over frames.</summary>
+    /// <summary>Job 20: scene pieces built on their own in an empty scene and run over frames, then on the game's boards.</summary>
     public class PiecesTests
     {
         /// <summary>A started session in an empty scene, one frame in (Time.time is only set by a frame).</summary>
@@ -86,6 +86,17 @@ namespace Tests
             WaitUntil(2f);
             Near(new Vector3(0f, 0f, 11.09f), platform.transform.position);
             Near(new Vector3(1f, 5f, 11.09f), boss.transform.position);
+
+            // In the game: a sliding board and a boss that moves up and down.
+            GameTests.Open(progress: 2, seed: 38);
+            Assert.NotNull(GameManager.Instance.CurrentTargetBoard.GetComponent<MovingPlatform>());
+            Vector3 target = GameTests.Target();
+            Session.Do("wait 1");
+            Assert.True(Mathf.Abs(GameTests.Target().x - target.x) > 0.3f);
+            GameTests.Open(progress: 4, round: 9);
+            Vector3 centre = GameTests.BossCentre();
+            Session.Do("wait 2");
+            Assert.True(Mathf.Abs(GameTests.BossCentre().y - centre.y) > 0.1f);
         }
 
         [Fact]
