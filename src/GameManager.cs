@@ -959,9 +959,9 @@ public class GameManager : MonoBehaviour
             if (ABManager.TimerMode == true)
             {
                 TimerUI.GetComponent<Image>().fillAmount = TimerTime;
-                // When the timer runs out, the axes are zeroed, CheckFailed is cleared once and
-                // multiple mode is forced on. On the next frame, the out-of-axes check above then
-                // starts LevelFailedFunction.
+                // When the timer runs out, the axes are zeroed and multiple mode is forced on. On
+                // the next frame, the out-of-axes check above then starts LevelFailedFunction,
+                // unless a failure has already started.
                 if (TimerTime <= 0)
                 {
                     AxeManager.AxesThisRound = 0;
@@ -970,7 +970,6 @@ public class GameManager : MonoBehaviour
                     if (ShakeOnce == 0)
                     {
                         ShakeOnce = 1;
-                        CheckFailed = 0;
                         TimerUI.GetComponent<Animator>().enabled = true;
                         TimerUI.GetComponent<AudioSource>().Play();
 

@@ -309,6 +309,11 @@ namespace Tests
             Assert.NotNull(Active("ContinuePanel"));
             Session.Do("press NoThanks", "wait 9");
             FailedOnce();
+
+            Open(progress: 2, switches: "TimerMode");
+            MissAll();
+            Session.Do("wait 3", "press NoThanks", "wait 17");
+            FailedOnce();
         }
 
         [Fact]
