@@ -125,7 +125,9 @@ public class CheckForAxe : MonoBehaviour {
 		}
 		SpawnedWhite.GetComponent<MeshRenderer> ().enabled = false;
 		LinkedTargetImage.GetComponent<MeshRenderer> ().enabled = false;
-		OverlayLines.GetComponent<MeshRenderer> ().enabled = false;
+		if (OverlayLines != null) {
+			OverlayLines.GetComponent<MeshRenderer> ().enabled = false;
+		}
 	}
 		
 	void OnTriggerEnter (Collider thing)

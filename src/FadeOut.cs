@@ -17,6 +17,7 @@ public class FadeOut : MonoBehaviour {
 	/// </summary>
 	void OnEnable() {  
 		startTime = Time.time;
+		StopFade = false;
 		StartCoroutine (KillSprite ());
 	}
 

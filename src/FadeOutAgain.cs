@@ -17,6 +17,7 @@ public class FadeOutAgain : MonoBehaviour {
 	/// </summary>
 	void OnEnable() {  
 		startTime = Time.time;
+		StopFade = false;
 		StartCoroutine (KillSprite ());
 	}
 

@@ -19,6 +19,7 @@ public class FadeOutSprite : MonoBehaviour {
 	/// </summary>
 	void OnEnable() {  
 		startTime = Time.time;
+		StopFade = false;
 		StartCoroutine (KillSprite ());
 		if (AddBounce == true) {
 			gameObject.GetComponent<Rigidbody2D> ().AddForce (Vector2.up * 300f);

@@ -18,6 +18,7 @@ public class FadeUIText : MonoBehaviour {
 	/// </summary>
 	void OnEnable() {  
 		startTime = Time.time;
+		StopFade = false;
 		StartCoroutine (KillSprite ());
 	}
 

@@ -1590,8 +1590,8 @@ public class GameManager : MonoBehaviour
     IEnumerator LevelFailedFunction()
     {
         yield return new WaitForSeconds(2.5f);
-        // The 2.5 s wait lets the last axe land and score. If that hit passed the level, or an
-        // extra axe was granted in the meantime, the failure is skipped.
+        // The 2.5 s wait lets the last axe land and score. If that hit passed the level, the
+        // failure is skipped; an extra axe granted in the meantime stops this coroutine in Update.
         if (LevelPassed == false && AxeManager.AxesThisRound <= 0) // Score highlighting and delay set at 2.5
         {
             // A second chance is offered only once per run and only when a rewarded video is
@@ -1639,7 +1639,7 @@ public class GameManager : MonoBehaviour
                 TimerUI.SetActive(false);
             }
         }
-        else
+        else if (LevelPassed == false)
         {
             AnalyticsFlurryMsg("Fails");
             AnalyticsFlurryMsg("Fail Score " + Score.ToString());
@@ -1876,9 +1876,9 @@ public class GameManager : MonoBehaviour
         AxeManager.AxesThisRound = 0;
         gameObject.GetComponent<AxeManager>().LevelEndAxes();
         gameObject.GetComponent<MidGameManager>().QuickCheckScoreBonus();
-        // At the new Progress values 3 and 9, scoring is put off. The rate panel opens instead,
-        // and CalculateScores runs when it is closed.
-        if (PlayerPrefs.GetInt("Progress") != 3 && PlayerPrefs.GetInt("Progress") != 9)
+        // At the new Progress values 3 and 9, scoring is put off when the full-page ad test is on.
+        // The rate panel opens instead, and CalculateScores runs when it is closed.
+        if ((PlayerPrefs.GetInt("Progress") != 3 && PlayerPrefs.GetInt("Progress") != 9) || ABManager.FullPageAdAfterBossMode == false)
         {
             gameObject.GetComponent<MidGameManager>().CalculateScores();
         }

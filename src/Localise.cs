@@ -537,13 +537,11 @@ public class Localise : MonoBehaviour {
 			Perfect="完美";
 			Champ="冠軍";
 			Hero="英雄";
-			// Ouch through Shot reuse the simplified-character strings from the zh_Hans block, so
-			// editing those does not change this block automatically.
-			Ouch="哎哟";
-			Insane="疯狂";
-			Mega="厉害";
+			Ouch="哎喲";
+			Insane="瘋狂";
+			Mega="厲害";
 			Wicked="神了";
-			Brilliant="聪明";
+			Brilliant="聰明";
 			Super="太好了";
 			Nice="漂亮";
 			Awesome="了不起！";

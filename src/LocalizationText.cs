@@ -18,6 +18,10 @@ public class LocalizationText : MonoBehaviour
     void Awake ()
     {
         DontDestroyOnLoad (this.gameObject);
+        // A reloaded scene brings a new copy, which reads the device language again; the old one
+        // goes, so copies don't pile up.
+        if (Instance != null && Instance != this)
+            Destroy (Instance.gameObject);
         Instance = this;
         Initialize ();
     }
@@ -58,11 +62,12 @@ public class LocalizationText : MonoBehaviour
 
     /// <summary>
     /// Changes the language and rebuilds the whole table straight away; texts already on screen
-    /// keep their old value until they are set again.
+    /// keep their old value until they are set again. Plain Chinese reads the ChineseSimplified
+    /// entries, as in Initialize.
     /// </summary>
     public void LanguageOnChanged (SystemLanguage language)
     {
-        languageName = language.ToString ();
+        languageName = (language == SystemLanguage.Chinese ? SystemLanguage.ChineseSimplified : language).ToString ();
         CreateContent ();
     }
 
@@ -134,6 +139,11 @@ public class LocalizationText : MonoBehaviour
         // second child node.
         XmlNode xRoot = document.ChildNodes.Item (1);
         AddContent (xRoot);
+        // A language with no entries in the word list reads the English ones.
+        if (_content.Count == 0) {
+            languageName = SystemLanguage.English.ToString ();
+            AddContent (xRoot);
+        }
     }
 
 }

@@ -268,10 +268,9 @@ public class ShootBall : MonoBehaviour
                     clampedPos = Camera.main.ScreenToWorldPoint(clampedPos);
 
 
-                    // The variant depends on PerfectHit1 and FrenzyMode. Frenzy without
-                    // PerfectHit1 matches no branch: nothing is spawned, yet a throw is still
-                    // counted below.
-                    if (GameManager.PerfectHit1 == true && GameManager.FrenzyMode == true)
+                    // The variant depends on PerfectHit1 and FrenzyMode: frenzy throws the
+                    // frenzy axe, a perfect streak the smoke axe, else the selected weapon.
+                    if (GameManager.FrenzyMode == true)
                     {
                         GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation) as GameObject;
                         ball.transform.LookAt(clampedPos);
@@ -321,7 +320,7 @@ public class ShootBall : MonoBehaviour
                             clampedPos = Camera.main.ScreenToWorldPoint(clampedPos);
 
 
-                            if (GameManager.PerfectHit1 == true && GameManager.FrenzyMode == true)
+                            if (GameManager.FrenzyMode == true)
                             {
                                 GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation) as GameObject;
                                 ball.transform.LookAt(clampedPos);
@@ -365,7 +364,7 @@ public class ShootBall : MonoBehaviour
                         Vector3 clampedPos = new Vector3(Input.GetTouch(1).position.x, Input.GetTouch(1).position.y, distance);
                         clampedPos = Camera.main.ScreenToWorldPoint(clampedPos);
 
-                        if (GameManager.PerfectHit1 == true && GameManager.FrenzyMode == true)
+                        if (GameManager.FrenzyMode == true)
                         {
                             GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation) as GameObject;
                             ball.transform.LookAt(clampedPos);
@@ -562,9 +561,8 @@ public class ShootBall : MonoBehaviour
                 }
                
                
-                // Screen-space inputs are scaled into pitch and yaw. The z passed in is the
-                // quaternion's z component, not an Euler angle.
-                AimLine.transform.eulerAngles = new Vector3(seeY * 25, seeX * 17, AimLine.transform.rotation.z);
+                // Screen-space inputs are scaled into pitch and yaw; the roll is kept.
+                AimLine.transform.eulerAngles = new Vector3(seeY * 25, seeX * 17, AimLine.transform.eulerAngles.z);
             }
 
 

@@ -63,7 +63,12 @@ public class SkinsPanel : MonoBehaviour
     private void Update()
     {
         // Runs every frame, so RVButton must keep its SkinsRVButton component. This copies that
-        // component's CanShowButton flag onto the button's active state.
+        // component's CanShowButton flag onto the button's active state. A hidden button runs no
+        // Update of its own, so its timer is checked from here until it may show again.
+        if (RVButton.activeSelf == false)
+        {
+            RVButton.GetComponent<SkinsRVButton>().Update();
+        }
         if (RVButton.GetComponent<SkinsRVButton>().CanShowButton)
         {
             RVButton.SetActive(true);

@@ -39,7 +39,7 @@ public class SkinsRVButton : MonoBehaviour
 
     }
 
-    void Update()
+    public void Update()
     {
         CurrentTime = DateTime.Now;
         // A negative difference means the deadline has passed.
@@ -63,9 +63,9 @@ public class SkinsRVButton : MonoBehaviour
             ShowNextGiftString = ShowNextGiftMsg;
         }
 
-        // This check runs last, so it overrides the earlier false. It shows the button once every
-        // component is zero or below and fewer than 10 rewards have been claimed.
-        if (calcdifference.Hours <= 0 && calcdifference.Minutes <= 0 && calcdifference.Seconds <= 0 && PlayerPrefs.GetInt("SkinsRewards") < 10)
+        // This check runs last, so it overrides the earlier false. It shows the button once the
+        // deadline is reached and fewer than 10 rewards have been claimed.
+        if (calcdifference <= Zero && PlayerPrefs.GetInt("SkinsRewards") < 10)
         {
             string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
             CanShowButton = true;

@@ -48,14 +48,14 @@ public class SpinTargetChanger : MonoBehaviour
 
     void ChangeSpeed()
     {
-        // Uses exact float comparison; after repeated 0.1 steps NewSpeed rarely lands on 0
-        // exactly, and the Update checks use <= 0 and >= SpinSpeed instead.
+        // Counting down stops on an exact 0; counting up starts from it. The Update checks use
+        // <= 0 and >= SpinSpeed, as the 0.1 steps rarely land on 0 exactly.
         if (CountingDown == true && NewSpeed !=0)
         {
             NewSpeed -= .1f;
         }
 
-        if (CountingDown == false && NewSpeed !=0)
+        if (CountingDown == false)
         {
             NewSpeed += .1f;
         }

@@ -61,7 +61,7 @@ public class WorldRVButton : MonoBehaviour
 
         // Evaluated after the other checks so it wins. Once the stored time is reached or past,
         // the button shows every frame until AddTimeToNextWorldRV resets it.
-        if (calcdifference.Hours <= 0 && calcdifference.Minutes <= 0 && calcdifference.Seconds <= 0)
+        if (calcdifference <= Zero)
         {
             string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
             CanShowButton = true;

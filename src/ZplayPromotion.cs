@@ -18,7 +18,12 @@ public class ZplayPromotion : MonoBehaviour
     void Awake()
     {
         DontDestroyOnLoad(gameObject);//i dont want this to be destroyed on load
-        // Each Awake overwrites Instance, so the latest copy is the one used.
+        // Each Awake overwrites Instance, so the latest copy is the one used; the old copy goes,
+        // so copies don't pile up.
+        if (Instance != null && Instance != this)
+        {
+            Destroy(Instance.gameObject);
+        }
         Instance = this;
         InitSetWH();//getting the promo at the right place at the right screen size
     }

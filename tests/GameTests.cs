@@ -553,6 +553,13 @@ namespace Tests
             Assert.NotNull(Active("LevelUpMessage"));
             Assert.False(Session.Logged("[OpenURL]"));
             Assert.Equal(9, PlayerPrefs.GetInt("Progress"));
+
+            // Without the full-page ad test no rate panel opens, and the level-up goes on.
+            Open(progress: 2, round: 9, switches: new[] { "-FullPageAdAfterBossMode" });
+            BossPass();
+            Session.Do("wait 3.8");
+            Assert.Null(Active("RatePanel"));
+            Assert.NotNull(Active("LevelUpMessage"));
         }
 
         [Fact]

@@ -16,12 +16,20 @@ namespace Tests
             LocalizationText.Instance.LanguageOnChanged(SystemLanguage.Japanese);
             Assert.Equal("ベストスコア", LocalizationText.Instance.GetText("BestScore"));
             Assert.Equal("NoSuchKey", LocalizationText.Instance.GetText("NoSuchKey"));
+
+            // Plain Chinese reads the simplified list; a language with no list reads English.
+            LocalizationText.Instance.LanguageOnChanged(SystemLanguage.Chinese);
+            Assert.Equal("最高分", LocalizationText.Instance.GetText("BestScore"));
+            LocalizationText.Instance.LanguageOnChanged(SystemLanguage.Dutch);
+            Assert.Equal("Best Score", LocalizationText.Instance.GetText("BestScore"));
         }
 
         [Fact]
         public void UnlistedLanguageReadsEnglish()
         {
             Session.Start(SystemLanguage.Dutch);
+            Assert.Equal("Best Score", LocalizationText.Instance.GetText("BestScore"));
+            Session.Start(SystemLanguage.Korean);
             Assert.Equal("Best Score", LocalizationText.Instance.GetText("BestScore"));
             Session.Do("wait 0.1");
             Assert.Equal("en", Localise.Language);

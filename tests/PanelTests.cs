@@ -168,6 +168,14 @@ namespace Tests
             Assert.False(Active("SkinReward1"));
             Session.Do("scene Menu", "wait 2.5", "press Skins", "wait 0.1");
             Assert.False(Active("SkinsReward"));
+
+            // The wait ends while the panel is open: the button comes back.
+            PlayerPrefs.SetString("NextGiftTimeSkins", DateTime.Now.AddSeconds(2).ToBinary().ToString());
+            Session.Do("scene Menu", "wait 2.5", "press Skins", "wait 0.1");
+            Assert.False(Active("SkinsReward"));
+            System.Threading.Thread.Sleep(2100);
+            Session.Do("wait 0.1");
+            Assert.True(Active("SkinsReward"));
         }
 
         // ---- world builder -----------------------------------------------------------------

@@ -276,6 +276,18 @@ namespace Tests
             {
                 Assert.Equal(0.2f, alpha().a);
             }
+
+            // Enabled again, each fade starts over.
+            foreach (string name in new[] { "A", "B", "C", "D", "E" })
+            {
+                Session.Find(name).SetActive(false);
+                Session.Find(name).SetActive(true);
+            }
+            Session.Do("wait 0.5");
+            foreach (Func<Color> alpha in alphas)
+            {
+                Near(0.5f, alpha().a);
+            }
         }
 
         [Fact]
