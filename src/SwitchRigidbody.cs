@@ -242,8 +242,8 @@ public class SwitchRigidbody : MonoBehaviour
 
                 if (GameManager.BossGenerated == true)
                 {
-                    int num10 = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
-                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && num10 <= 10)
+                    int TargetMargin = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
+                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && TargetMargin <= 10)
                     {//慢动作中击中
                         GameManager.FreshTargetScore += 10;//10分
                         GameManager.Score += 10;
@@ -265,8 +265,8 @@ public class SwitchRigidbody : MonoBehaviour
 
                 if (GameManager.BossGenerated == true)
                 {
-                    int num11 = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
-                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && num11 <= 10)
+                    int TargetMargin = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
+                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && TargetMargin <= 10)
                     {//慢动作中击中
                         GameManager.FreshTargetScore += 10;//10分
                         GameManager.Score += 10;
@@ -287,8 +287,8 @@ public class SwitchRigidbody : MonoBehaviour
 
                 if (GameManager.BossGenerated == true)
                 {
-                    int num12 = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
-                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && num12 <= 10)
+                    int TargetMargin = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
+                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && TargetMargin <= 10)
                     {//慢动作中击中
                         GameManager.FreshTargetScore += 10;//10分
                         GameManager.Score += 10;
@@ -308,8 +308,8 @@ public class SwitchRigidbody : MonoBehaviour
 
                 if (GameManager.BossGenerated == true)
                 {
-                    int num13 = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
-                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && num13 <= 10)
+                    int TargetMargin = GameObject.Find("Canvas").GetComponent<GameManager>().TargetScoreToGet - GameManager.FreshTargetScore;
+                    if (ABManager.SlowMoLastBossMode == true && AxeManager.AxesThisRound == 0 || ABManager.SlowMoLastBossMode == true && TargetMargin <= 10)
                     {//慢动作中击中
                         GameManager.FreshTargetScore += 10;//10分
                         GameManager.Score += 10;
