@@ -10,9 +10,9 @@ public class SpinFruit : MonoBehaviour
 	{
 		// Spinning stops for good after any trigger or collision, since nothing here clears
 		// HitSomething.
-		if (!base.gameObject.GetComponent<SwitchRigidbody>().StabbedTarget && !HitSomething)
+		if (!gameObject.GetComponent<SwitchRigidbody>().StabbedTarget && !HitSomething)
 		{
-			base.transform.Rotate(Vector3.right * speed * Time.deltaTime);
+			transform.Rotate(Vector3.right * speed * Time.deltaTime);
 		}
 	}
 

@@ -18,9 +18,8 @@ public class SpinReturn : MonoBehaviour
 
 	private void Update()
 	{
-		base.transform.Rotate(-Vector3.right * speed * Time.deltaTime);
-		float maxDistanceDelta = Movespeed * Time.deltaTime;
+		transform.Rotate(-Vector3.right * speed * Time.deltaTime);
 		// MoveTowards never overshoots, so the axe halts exactly on the point.
-		base.transform.position = Vector3.MoveTowards(base.transform.position, target.position, maxDistanceDelta);
+		transform.position = Vector3.MoveTowards(transform.position, target.position, Movespeed * Time.deltaTime);
 	}
 }
