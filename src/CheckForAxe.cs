@@ -35,7 +35,7 @@ public class CheckForAxe : MonoBehaviour {
 
 	void Start () {
 		if (LinkedTargetImage != null) {
-			SpawnedWhite = (GameObject)Instantiate (WhiteRings, LinkedTargetImage.transform.position, WhiteRings.transform.rotation);
+			SpawnedWhite = Instantiate (WhiteRings, LinkedTargetImage.transform.position, WhiteRings.transform.rotation);
 			SpawnedWhite.transform.parent = LinkedTargetImage.transform;
 			SpawnedWhite.transform.position = new Vector3 (SpawnedWhite.transform.position.x, SpawnedWhite.transform.position.y - 0.006f, SpawnedWhite.transform.position.z + 0.006f);
 		}

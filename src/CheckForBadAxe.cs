@@ -84,7 +84,7 @@ public class CheckForBadAxe : MonoBehaviour {
 			// One-time conversion to frenzy look: new material, white rings and a live tag.
 			if (IHaveChangedToFrenzy == 0) {
 				LinkedTargetImage.GetComponent<MeshRenderer> ().material = GameManager.ChangeTargetFrenzyGlobal;
-				SpawnedWhite = (GameObject)Instantiate (GameManager.WhiteRings, LinkedTargetImage.transform.position, GameManager.WhiteRings.transform.rotation);
+				SpawnedWhite = Instantiate (GameManager.WhiteRings, LinkedTargetImage.transform.position, GameManager.WhiteRings.transform.rotation);
 				SpawnedWhite.transform.parent = LinkedTargetImage.transform;
 				SpawnedWhite.transform.position = new Vector3 (SpawnedWhite.transform.position.x, SpawnedWhite.transform.position.y - 0.006f, SpawnedWhite.transform.position.z + 0.006f);
 				LinkedTargetImage.tag = "LiveTargets";

@@ -272,7 +272,7 @@ public class ShootBall : MonoBehaviour
                     // frenzy axe, a perfect streak the smoke axe, else the selected weapon.
                     if (GameManager.FrenzyMode == true)
                     {
-                        GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation) as GameObject;
+                        GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation);
                         ball.transform.LookAt(clampedPos);
                         ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                         // The child at index 0 of every thrown prefab must carry SwitchRigidbody,
@@ -282,14 +282,14 @@ public class ShootBall : MonoBehaviour
 
                     if (GameManager.PerfectHit1 == true && GameManager.FrenzyMode == false)
                     {
-                        GameObject ball = Instantiate(SmokeAxe, transform.position, SmokeAxe.transform.rotation) as GameObject;
+                        GameObject ball = Instantiate(SmokeAxe, transform.position, SmokeAxe.transform.rotation);
                         ball.transform.LookAt(clampedPos);
                         ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                         ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
                     }
 
                     if (GameManager.PerfectHit1 == false && GameManager.FrenzyMode == false) {
-                        GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation) as GameObject;
+                        GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation);
                         ball.transform.LookAt(clampedPos);
                         ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                         ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -322,7 +322,7 @@ public class ShootBall : MonoBehaviour
 
                             if (GameManager.FrenzyMode == true)
                             {
-                                GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation) as GameObject;
+                                GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation);
                                 ball.transform.LookAt(clampedPos);
                                 ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                                 ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -330,7 +330,7 @@ public class ShootBall : MonoBehaviour
 
                             if (GameManager.PerfectHit1 == true && GameManager.FrenzyMode == false)
                             {
-                                GameObject ball = Instantiate(SmokeAxe, transform.position, SmokeAxe.transform.rotation) as GameObject;
+                                GameObject ball = Instantiate(SmokeAxe, transform.position, SmokeAxe.transform.rotation);
                                 ball.transform.LookAt(clampedPos);
                                 ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                                 ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -338,7 +338,7 @@ public class ShootBall : MonoBehaviour
 
                             if (GameManager.PerfectHit1 == false && GameManager.FrenzyMode == false)
                             {
-                                GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation) as GameObject;
+                                GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation);
                                 ball.transform.LookAt(clampedPos);
                                 ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                                 ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -366,7 +366,7 @@ public class ShootBall : MonoBehaviour
 
                         if (GameManager.FrenzyMode == true)
                         {
-                            GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation) as GameObject;
+                            GameObject ball = Instantiate(FrenzyAxe, transform.position, FrenzyAxe.transform.rotation);
                             ball.transform.LookAt(clampedPos);
                             ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                             ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -375,7 +375,7 @@ public class ShootBall : MonoBehaviour
 
                         if (GameManager.PerfectHit1 == true && GameManager.FrenzyMode == false)
                         {
-                            GameObject ball = Instantiate(SmokeAxe, transform.position, SmokeAxe.transform.rotation) as GameObject;
+                            GameObject ball = Instantiate(SmokeAxe, transform.position, SmokeAxe.transform.rotation);
                             ball.transform.LookAt(clampedPos);
                             ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                             ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -384,7 +384,7 @@ public class ShootBall : MonoBehaviour
 
                         if (GameManager.PerfectHit1 == false && GameManager.FrenzyMode == false)
                         {
-                            GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation) as GameObject;
+                            GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation);
                             ball.transform.LookAt(clampedPos);
                             ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                             ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -417,7 +417,7 @@ public class ShootBall : MonoBehaviour
                     Vector3 clampedPos = new Vector3(Input.mousePosition.x, Input.mousePosition.y, distance);
                     clampedPos = Camera.main.ScreenToWorldPoint(clampedPos);
 
-                    GameObject ball = Instantiate(FireAxe, transform.position, FireAxe.transform.rotation) as GameObject;
+                    GameObject ball = Instantiate(FireAxe, transform.position, FireAxe.transform.rotation);
                     ball.transform.LookAt(clampedPos);
                     ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                     ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -456,7 +456,7 @@ public class ShootBall : MonoBehaviour
                             Vector3 clampedPos = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, distance);
                             clampedPos = Camera.main.ScreenToWorldPoint(clampedPos);
 
-                            GameObject ball = Instantiate(FireAxe, transform.position, FireAxe.transform.rotation) as GameObject;
+                            GameObject ball = Instantiate(FireAxe, transform.position, FireAxe.transform.rotation);
                             ball.transform.LookAt(clampedPos);
                             ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                             ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -490,7 +490,7 @@ public class ShootBall : MonoBehaviour
                         Vector3 clampedPos = new Vector3(Input.GetTouch(1).position.x, Input.GetTouch(1).position.y, distance);
                         clampedPos = Camera.main.ScreenToWorldPoint(clampedPos);
 
-                        GameObject ball = Instantiate(FireAxe, transform.position, FireAxe.transform.rotation) as GameObject;
+                        GameObject ball = Instantiate(FireAxe, transform.position, FireAxe.transform.rotation);
                         ball.transform.LookAt(clampedPos);
                         ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                         ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
@@ -535,7 +535,7 @@ public class ShootBall : MonoBehaviour
             {
                 Vector3 clampedPos = LastPoint.transform.position;
 
-                GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation) as GameObject;
+                GameObject ball = Instantiate(prefab, transform.position, prefab.transform.rotation);
                 ball.transform.LookAt(clampedPos);
                 ball.GetComponent<Rigidbody>().AddForce(ball.transform.forward * speed);
                 ball.transform.GetChild(0).GetComponent<SwitchRigidbody>().TheRayPositionWhenFired = RayHitWhere;
