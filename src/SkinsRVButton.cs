@@ -33,8 +33,7 @@ public class SkinsRVButton : MonoBehaviour
 
         if (PlayerPrefs.GetString("NextGiftTimeSkins") != null)
         {
-            long lastExitTime = Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeSkins"));
-            AddedSeconds = DateTime.FromBinary(lastExitTime);
+            AddedSeconds = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeSkins")));
         }
 
     }
@@ -49,27 +48,23 @@ public class SkinsRVButton : MonoBehaviour
         {
             // The countdown text uses only the Hours, Minutes and Seconds components, so whole
             // days are dropped. For example, 1 day 2 h 3 m 4 s shows "02:03:04".
-            string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", calcdifference.Hours, calcdifference.Minutes, calcdifference.Seconds);
+            ShowNextGiftString = string.Format("{0:00}:{1:00}:{2:00}", calcdifference.Hours, calcdifference.Minutes, calcdifference.Seconds);
 
             CanShowButton = false;
-
-            ShowNextGiftString = ShowNextGiftMsg;
         }
 
         if (PlayerPrefs.GetString("NextGiftTimeSkins") == "00:00:00" && PlayerPrefs.GetInt("SkinsRewards") < 10)
         {
-            string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
+            ShowNextGiftString = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
             CanShowButton = true;
-            ShowNextGiftString = ShowNextGiftMsg;
         }
 
         // This check runs last, so it overrides the earlier false. It shows the button once the
         // deadline is reached and fewer than 10 rewards have been claimed.
         if (calcdifference <= Zero && PlayerPrefs.GetInt("SkinsRewards") < 10)
         {
-            string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
+            ShowNextGiftString = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
             CanShowButton = true;
-            ShowNextGiftString = ShowNextGiftMsg;
         }
     }
 
@@ -86,8 +81,7 @@ public class SkinsRVButton : MonoBehaviour
 
         if (PlayerPrefs.GetString("NextGiftTimeSkins") != null)
         {
-            long lastExitTime = Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeSkins"));
-            AddedSeconds = DateTime.FromBinary(lastExitTime);
+            AddedSeconds = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeSkins")));
         }
 
         CanShowButton = false;

@@ -31,8 +31,7 @@ public class WorldRVButton : MonoBehaviour
 
         if (PlayerPrefs.GetString("NextGiftTimeWorld") != null)
         {
-            long lastExitTime = Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeWorld"));
-            AddedSeconds = DateTime.FromBinary(lastExitTime);
+            AddedSeconds = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeWorld")));
         }
     }
 
@@ -45,27 +44,23 @@ public class WorldRVButton : MonoBehaviour
         {
             // Days are not shown. A gap over 24 hours wraps into the HH:MM:SS fields, for example
             // 25 h shows "01:00:00".
-            string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", calcdifference.Hours, calcdifference.Minutes, calcdifference.Seconds);
+            ShowNextGiftString = string.Format("{0:00}:{1:00}:{2:00}", calcdifference.Hours, calcdifference.Minutes, calcdifference.Seconds);
 
             CanShowButton = false;
-
-            ShowNextGiftString = ShowNextGiftMsg;
         }
 
         if (PlayerPrefs.GetString("NextGiftTimeWorld") == "00:00:00")
         {
-            string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
+            ShowNextGiftString = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
             CanShowButton = true;
-            ShowNextGiftString = ShowNextGiftMsg;
         }
 
         // Evaluated after the other checks so it wins. Once the stored time is reached or past,
         // the button shows every frame until AddTimeToNextWorldRV resets it.
         if (calcdifference <= Zero)
         {
-            string ShowNextGiftMsg = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
+            ShowNextGiftString = string.Format("{0:00}:{1:00}:{2:00}", Zero.Hours, Zero.Minutes, Zero.Seconds);
             CanShowButton = true;
-            ShowNextGiftString = ShowNextGiftMsg;
         }
     }
 
@@ -82,8 +77,7 @@ public class WorldRVButton : MonoBehaviour
 
         if (PlayerPrefs.GetString("NextGiftTimeWorld") != null)
         {
-            long lastExitTime = Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeWorld"));
-            AddedSeconds = DateTime.FromBinary(lastExitTime);
+            AddedSeconds = DateTime.FromBinary(Convert.ToInt64(PlayerPrefs.GetString("NextGiftTimeWorld")));
         }
 
         CanShowButton = false;
