@@ -2170,8 +2170,7 @@ public class GameManager : MonoBehaviour
 
     public void GotoRatePanel()
     {
-        string iOSStoreURL = "https://play.google.com/store/apps/details?id=com.example.game";
-        Application.OpenURL(iOSStoreURL);
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.game");
         RatePanel.SetActive(false);
         {
             gameObject.GetComponent<MidGameManager>().CalculateScores();
