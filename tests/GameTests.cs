@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 4 to 12 of the design, each played through the scenes as a player would.</summary>
+    /// <summary>The game's flows, each played through the scenes as a player would.</summary>
     public class GameTests
     {
         // ---- helpers: open a board, aim, throw, read the round ----
@@ -105,10 +105,10 @@ namespace Tests
             return EngineHost.SceneObjects.Count(o => o.name.StartsWith("AxeIcon") && o.activeInHierarchy && o.GetComponent<Image>().color.a > 0.9f);
         }
 
-        // ---- one test per job ----
+        // ---- the flows ----
 
         [Fact]
-        public void Job4_ATapThrowsTheChosenWeaponThatSticksAndScoresWithCombo()
+        public void ATapThrowsTheChosenWeaponThatSticksAndScoresWithCombo()
         {
             Session.Start();
             Session.Do("seed 7", "wait 4");
@@ -140,7 +140,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job5_AClearedBoardIsTalliedAndTheNextRoundDealt_WithTheAdAfterRoundFive()
+        public void AClearedBoardIsTalliedAndTheNextRoundDealt_WithTheAdAfterRoundFive()
         {
             Open(round: 3);
             Assert.Equal(4, GameManager.RoundCounter);
@@ -163,7 +163,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job6_OutOfAxesOffersASecondChanceWhoseCountdownEndsTheRun()
+        public void OutOfAxesOffersASecondChanceWhoseCountdownEndsTheRun()
         {
             Open();
             Hit();
@@ -185,7 +185,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job7_ContinueWatchesTheAdThenReplaysTheSameBoardOnce()
+        public void ContinueWatchesTheAdThenReplaysTheSameBoardOnce()
         {
             Open(round: 2);
             string board = GameManager.Instance.CurrentTargetBoard.name;
@@ -209,7 +209,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job8_UnderSkullsAreObstaclesASkullHitBreaksOnlyTheCombo()
+        public void UnderSkullsAreObstaclesASkullHitBreaksOnlyTheCombo()
         {
             Open(switches: "SkullsAreObstaclesMode");
             GameObject skull = Session.Find("Skull");
@@ -228,7 +228,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job9_TheBossAfterNineBoardsIsPassedAndRaisesTheLevel()
+        public void TheBossAfterNineBoardsIsPassedAndRaisesTheLevel()
         {
             Session.Start();
             Session.Do("seed 7", "wait 2");
@@ -266,7 +266,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job10_TwoPerfectHitsStartFrenzyThatTurnsSkullsAndEndsAfter5_3s()
+        public void TwoPerfectHitsStartFrenzyThatTurnsSkullsAndEndsAfter5_3s()
         {
             Open(switches: new[] { "PerfectFrenzyMode", "SkullsAreObstaclesMode" });
             int score = GameManager.Score;
@@ -286,7 +286,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job11_TheTimerFromLevelTwoDrainsAndItsEndFailsTheBoard()
+        public void TheTimerFromLevelTwoDrainsAndItsEndFailsTheBoard()
         {
             Open(progress: 1, switches: "TimerMode");
             Assert.Null(Active("Timer"));
@@ -317,7 +317,7 @@ namespace Tests
         }
 
         [Fact]
-        public void Job12_GameOverPostsTheBestScoreAndHomeResetsTheRun()
+        public void GameOverPostsTheBestScoreAndHomeResetsTheRun()
         {
             Open(round: 4, switches: "SkinsMode");
             Session.Do("ads off");

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 1, 2 and 19: the splash, the menu and the cross-promotion.</summary>
+    /// <summary>The splash, the menu and the cross-promotion.</summary>
     public class MenuTests
     {
         static bool Active(string name)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Jobs 13 to 18: weapons, skins, world builder, challenges, marketing, remove ads.</summary>
+    /// <summary>The panels: weapons, skins, world builder, challenges, marketing, remove ads.</summary>
     public class PanelTests
     {
         static readonly Color Off = new Color(0.4f, 0.4f, 0.4f, 1f);

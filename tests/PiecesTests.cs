@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>Job 20: scene pieces built on their own in an empty scene and run over frames, then on the game's boards.</summary>
+    /// <summary>Scene pieces built on their own in an empty scene and run over frames, then on the game's boards.</summary>
     public class PiecesTests
     {
         /// <summary>A started session in an empty scene, one frame in (Time.time is only set by a frame).</summary>
